@@ -135,6 +135,11 @@ namespace DaldeTia
 
         public enum KnowProtocol { Unknow, P9244, XON, P9245, MIMU ,MIBL , MIP , DMAC , BMAC, MAC23, MAC34 , P9146 , SERIMER, DPM8600, BOOT };
 
+        /// <summary>
+        /// Type of the pstate field; no state of it is used yet.
+        /// </summary>
+        private enum protocolstate { }
+
 
         /// <summary>
         /// The values are array indices for Cpt, so they must stay consecutive from 0.

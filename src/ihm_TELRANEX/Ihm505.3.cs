@@ -2448,7 +2448,7 @@ namespace ihm_TELRANEX
             //
             // my_image
             //
-            my_image.ImageStream = (ImageListStreamer)resources.GetObject("my_image.ImageStream");
+            my_image.Images.AddStrip(Properties.Resources.Leds);
             my_image.TransparentColor = SystemColors.ButtonFace;
             my_image.Images.SetKeyName(0, "led_griseFB.bmp");
             my_image.Images.SetKeyName(1, "led_verteFB.bmp");

@@ -15,8 +15,6 @@ using System.Security.Permissions;
 using System.Security.Policy;
 
 
-using miInterface;
-using miNew_HMI_Lib;
 using DaldeTia;
 namespace ihm_TELRANEX
 {

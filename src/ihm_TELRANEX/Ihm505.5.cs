@@ -241,11 +241,11 @@ namespace ihm_TELRANEX
 			Imot_value.Text = string.Format("{0:00.00}A", FiltreMotorCurrent.Value / 100.0);
 
 
-			Visual((myMIBL[DaldeTia.MIBL._L.STOP_IN] == 1) ? _VisuelAction_._OnOff_ON : _VisuelAction_._OnOff_OFF, __ONOFF__STOP_IN);
-			Visual((myMIBL[DaldeTia.MIBL._L.ENERGY_CMD] == 1) ? _VisuelAction_._OnOff_ON : _VisuelAction_._OnOff_OFF, __ONOFF__ENERGY_CMD);
-			Visual((myMIBL[DaldeTia.MIBL._L.ENERGY_MOT] == 1) ? _VisuelAction_._OnOff_ON : _VisuelAction_._OnOff_OFF, __ONOFF__ENERGY_MOT);
+			Visual((myMIBL[DaldeTia.MIBL._L.STOP_IN] == 1) ? _VisuelAction_._VisuON : _VisuelAction_._VisuOFF, __ONOFF__STOP_IN);
+			Visual((myMIBL[DaldeTia.MIBL._L.ENERGY_CMD] == 1) ? _VisuelAction_._VisuON : _VisuelAction_._VisuOFF, __ONOFF__ENERGY_CMD);
+			Visual((myMIBL[DaldeTia.MIBL._L.ENERGY_MOT] == 1) ? _VisuelAction_._VisuON : _VisuelAction_._VisuOFF, __ONOFF__ENERGY_MOT);
 
-			Visual((myMIBL[DaldeTia.MIBL._L.DIRECTION_CMD] == 1) ? _VisuelAction_._OnOff_ON : _VisuelAction_._OnOff_OFF, __ONOFF__DIRECTION_CMD);
+			Visual((myMIBL[DaldeTia.MIBL._L.DIRECTION_CMD] == 1) ? _VisuelAction_._VisuON : _VisuelAction_._VisuOFF, __ONOFF__DIRECTION_CMD);
 
 			var i_R8 = myMIBL[DaldeTia.MIBL._L.ANA_IN];
 			// ANA_IN is 0..255 shown as a whole percent truncated toward zero: 128 gives " 50%".
@@ -284,7 +284,7 @@ namespace ihm_TELRANEX
 			nAbs_Signed.OnOff = myMIBL[DaldeTia.MIBL._L.SIGNED_nABS];
 
 			// Données numeriques
-			if (CdeNum_VisuAna.Mode != MiCdeNumVisuAna.MDC.digital)
+			if (CdeNum_VisuAna.Mode != MiCdeNumVisuAna.MDC.numeric)
 			{
 				CdeNum_VisuAna.Pwm_CdeNum = (myMIBL[DaldeTia.MIBL._L.INPUT_CMD] * 100) / 255; CdeNum_VisuAna.Sens_CdeNum = (myMIBL[DaldeTia.MIBL._L.DIRECTION_CMD] == 0);
 

@@ -1,11 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ValneLix;
-using Limbr.Windows.Forms;
 using DaldeTia;
 using static DaldeTia.MIBL;
-using WeifenLuo.WinFormsUI.Docking;
 
 namespace ihm_TELRANEX
 {
@@ -603,8 +600,8 @@ namespace ihm_TELRANEX
           p_Enable.Visible             = false; 
           bn_ReglageOffset.Visible     = true;
           CdeNum_VisuAna.Mode          = isAbsolute ? 
-                                         MiCdeNumVisuAna.MDC.visu_absolue:
-                                         MiCdeNumVisuAna.MDC.visu_relative;
+                                         MiCdeNumVisuAna.MDC.ana_____0V_pos5V:
+                                         MiCdeNumVisuAna.MDC.ana__neg5V_pos5V;
           p_Signed_nAbs.Enabled        = true;
           p_Signed_nAbs.Visible        = true;
           break;  

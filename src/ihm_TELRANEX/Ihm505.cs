@@ -142,14 +142,6 @@ namespace ihm_TELRANEX
         #endregion
 
         #region vars for action
-        enum _Action_
-        {
-            _Nothing = 0,
-            _Motor_Ok,
-            _Scanning,
-            _NewSteup,
-            _ViewSteupWhenOpen,
-        }
         private _Action_ ActionTodo = _Action_._Nothing;
         private _Action_ ActionWhenEnd = _Action_._Nothing;
         private bool ACCES_IS_NUM = true;
