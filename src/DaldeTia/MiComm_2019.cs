@@ -1334,7 +1334,7 @@ namespace DaldeTia
                 }
 
             // wait for MIP answer 
-            if (!ewh_SynchroThread.WaitOne(this.TimeOut ))
+            if (!WaitReply())
             {
                 FL_TimeOutError = true;
                 _cptTimeOut++;
@@ -1343,48 +1343,66 @@ namespace DaldeTia
 
         }
 
+        /// <summary>
+        /// Mono never raises DataReceived: there the reply is read while the emission waits for
+        /// it, through the same reading and analysing code as the event.
+        /// </summary>
+        private static readonly bool FL_NoDataReceived = Type.GetType("Mono.Runtime") != null;
+
+        private bool WaitReply()
+        {
+            if (!FL_NoDataReceived) return ewh_SynchroThread.WaitOne(this.TimeOut);
+            DateTime limite = DateTime.Now.AddMilliseconds(this.TimeOut);
+            while (!ewh_SynchroThread.WaitOne(2))
+            {
+                if (my_SerialPort.BytesToRead > 0) Lecture(my_SerialPort);
+                if (DateTime.Now > limite) return false;
+            }
+            return true;
+        }
+
         private int bytesRead;
 
         private void Reception(object sender, SerialDataReceivedEventArgs e)
         {
-            if (e.EventType == SerialData.Chars)
+            if (e.EventType == SerialData.Chars) Lecture((SerialPort)sender);
+        }
+
+        private void Lecture(SerialPort recvcp)
+        {
+
+            bytesRead = 0;
+            try
             {
-                SerialPort recvcp = (SerialPort)sender;
-
-
-                bytesRead = 0;
-                try
-                {
-                    // The read appends at Idx_BufCom and is bounded by the free space left in
-                    // Cpt_BufCom. A failed read leaves bytesRead at 0, so the indices do not move.
-                    bytesRead = recvcp.Read(BUFCOM, Idx_BufCom, Cpt_BufCom);
-                }
-                catch
-                {
-                    _cpt_ReadFailed++;
-
-                }
-
-                Idx_BufCom += bytesRead;
-                Cpt_BufCom -= bytesRead;
-
-                // The analyser for the current protocol resumes scanning at Idx_Analyse. A reply
-                // split across several DataReceived events is therefore parsed piece by piece
-                // until its terminator is seen.
-                PtrFonction_Analyse();
-
-                // Only a complete reply rewinds the buffer and wakes the sending thread. Partial
-                // data stays in place for the next event.
-                if (FL_AllIsDone)
-                {
-                    Idx_BufCom = 0;
-                    Cpt_BufCom = _MAXCOUNT_;
-                    ewh_SynchroThread.Set();
-                }
-                else
-                    _cpt_ForDebug += 1;
+                // The read appends at Idx_BufCom and is bounded by the free space left in
+                // Cpt_BufCom. A failed read leaves bytesRead at 0, so the indices do not move.
+                bytesRead = recvcp.Read(BUFCOM, Idx_BufCom, Cpt_BufCom);
+            }
+            catch
+            {
+                _cpt_ReadFailed++;
 
             }
+
+            Idx_BufCom += bytesRead;
+            Cpt_BufCom -= bytesRead;
+
+            // The analyser for the current protocol resumes scanning at Idx_Analyse. A reply
+            // split across several DataReceived events is therefore parsed piece by piece
+            // until its terminator is seen.
+            PtrFonction_Analyse();
+
+            // Only a complete reply rewinds the buffer and wakes the sending thread. Partial
+            // data stays in place for the next event.
+            if (FL_AllIsDone)
+            {
+                Idx_BufCom = 0;
+                Cpt_BufCom = _MAXCOUNT_;
+                ewh_SynchroThread.Set();
+            }
+            else
+                _cpt_ForDebug += 1;
+
 
 
         }
