@@ -334,13 +334,17 @@ namespace ihm_TELRANEX
             // Anything unrecognised is sent to the drive as raw text.
             if (theCmd.ToLower().CompareTo("$upload") == 0)
             {
+                DialNotify(true);
                 this.myMIBL.UpLoad();
+                DialNotify(false);
                 this.my_DialView.InputClear();
             }
 
             else if (theCmd.ToLower().CompareTo("$scanall") == 0)
             {
+                DialNotify(true);
                 myMIBL.AllData();
+                DialNotify(false);
                 this.my_DialView.InputClear();
             }
             else if (theCmd.ToLower().CompareTo("$fulldebug") == 0)

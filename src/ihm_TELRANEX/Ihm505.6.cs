@@ -273,7 +273,7 @@ namespace ihm_TELRANEX
       // Gain is stored in steps of 0.25 above 1.0. Example: a gain of 2.0 is written as 4, and 1.0
       // is written as 0. Fractions below a step are truncated.
       anadata[myMIBL.Get_Format(_L.ANA_GAIN)]   = (int)((Gain - 1.0f) * 4);
-      anadata[myMIBL.Get_Format(_L.ANA_HYST)]   = Hysteresis;
+      anadata[myMIBL.Get_Format(_L.ANA_HYST)]   = (int)Math.Round((float)Hysteresis * 255 / 100);
       anadata[myMIBL.Get_Format(_L.ANA_NEG)]    = Offset_Neg;
       anadata[myMIBL.Get_Format(_L.ANA_POS)]    = Offset_Pos;
 
@@ -317,13 +317,13 @@ namespace ihm_TELRANEX
       {
         miResData anadata = new miResData((uint)myMIBL[_L.ANALOG_R22]);
     
-        // This uses the same (Gain - 1) * 4 encoding as Apply, so it only matches after an Apply.
+        // This uses the same (Gain - 1) * 4 encoding as Apply.
         if(anadata[myMIBL.Get_Format(_L.ANA_GAIN)] != (int)((Gain - 1.0f) * 4))
         {
           FL_Isok = false;
         }
 
-        if(anadata[myMIBL.Get_Format(_L.ANA_HYST)] != Hysteresis)
+        if(anadata[myMIBL.Get_Format(_L.ANA_HYST)] != (int)Math.Round((float)Hysteresis * 255 / 100))
         {
           FL_Isok = false;
         }

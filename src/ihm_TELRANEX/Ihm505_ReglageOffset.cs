@@ -923,16 +923,17 @@ namespace ihm_TELRANEX
                 case 0x22000: //		// bind: POS_OFF(38h) <- BIT-R014(0x0020) & inputm(0x00)
                 case 0x22001: //		// bind: POS_OFF(38h) <- BIT-R014(0x0020) & inputm(0x01)
 
-                    // The device gain byte uses the same (g+4)/4 encoding as cb_gain. The division
-                    // here is integer division before it is assigned to the float.
-                    Gain = (myMIBL[_L.ANA_GAIN] + 4) / 4;
+                    // The device gain byte uses the same (g+4)/4 encoding as cb_gain, in steps of
+                    // 0.25.
+                    Gain = (myMIBL[_L.ANA_GAIN] + 4) / 4f;
                     Offset_Pos = myMIBL[_L.ANA_POS];
                     Offset_Neg = myMIBL[_L.ANA_NEG];
-                    Hysteresis = myMIBL[_L.ANA_HYST];
 
                     Set_Offset(Offset_Neg, Offset_Pos);
                     Set_Gain(Gain);
-                    Set_Hysteresis(Hysteresis);
+                    // The board holds 0..255; Hysteresis is the percent, the combo index.
+                    Set_Hysteresis(myMIBL[_L.ANA_HYST]);
+                    Hysteresis = cb_Hyst.SelectedIndex;
                     break;
             }
 

@@ -1335,7 +1335,7 @@ namespace DaldeTia.MIBL_Reg_RW
         {
             uint tmp;
             Get_Value(Format, out tmp);
-            ParentNotify_  (0x2020,Register,(int)tmp,"");
+            ParentNotify_  (0x2024,Register,(int)tmp,"");
         }
         /// <summary>
         /// Any non-zero control value disables Send. Callers pass either the sum of error slots or
