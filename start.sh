@@ -15,5 +15,5 @@ for ((i = 0; i < ${1:-1}; i++)); do
     until grep -q ready "$log"; do sleep 0.2; done
     cat "$log"
 done
-xvfb=(); [ -n "$DISPLAY" ] || xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
+xvfb=(); [ -n "$DISPLAY" ] || xvfb=(xvfb-run -a -s "-screen 0 1920x1200x24")
 LD_PRELOAD="$PWD/stubs/bin/ptyshim.so" MONO_IOMAP=all "${xvfb[@]}" mono src/ihm_TELRANEX/bin/Debug/net48/ihm_TELRANEX.exe

@@ -41,10 +41,10 @@ static class MiblBoard
         Reg[0x06] = 0x03012000; // VERSIONBRUTE / APP_VERSION v03.01.32.00; byte 1 = 0x20: two-offset analog input
         // configuration
         Reg[0x21] = 0x0000000C; // MODE: CTRL (Q6) 0 = voltage, DIGITAL_INPUT (B28) 0 = analog, SIGNED_nABS (B15) 0, ANA_OFFSET (O0) 12
-        Reg[0x22] = 0x00050C00; // ANALOG_R22: ANA_GAIN (O3) 0 = x1, ANA_HYST (O2) 5 %, ANA_POS (O1) 12, ANA_NEG (O0) 0
+        Reg[0x22] = 0x01330C00; // ANALOG_R22: ANA_GAIN (O3) 1 = x1.25, ANA_HYST (O2) 51 = 20 %, ANA_POS (O1) 12, ANA_NEG (O0) 0
         Reg[0x25] = 0x00000000; // HW_POLARITY: hall code (Q6) 0 = nominal, all polarities normal
         Reg[0x26] = 0x00000000; // DEFAULT_MASK: no fault inhibited
-        // limits: W1 = maximum (CTE), W0 = setting (CFG)
+        // limits: W1 = maximum (CTE), W0 = setting (CFG); the motor is the first one of TELRANEX_Motors.xml
         Reg[0x28] = 0x096004B0; // U: max 2400 = 24.00 V, set 1200 = 12.00 V (hundredths of a volt)
         Reg[0x29] = 0x01F400C8; // I: max 500 = 5.00 A, set 200 = 2.00 A (hundredths of an ampere)
         Reg[0x2A] = 0x03E802EE; // PEAK (debug only): max 1000, set 750
@@ -52,17 +52,18 @@ static class MiblBoard
         Reg[0x2C] = 0x03E80064; // ACC_U: max 1000 V/s, set 100
         Reg[0x2D] = 0x03E80064; // ACC_I: max 1000 A/s, set 100
         Reg[0x2E] = 0x138801F4; // ACC_S: max 5000 rd/s2, set 500
-        Reg[0x30] = 0x271004B0; // RESISTANCE: max 10000, set 1200
-        Reg[0x31] = 0x271001F4; // L (inductance): max 10000, set 500
-        Reg[0x32] = 0x27100064; // J (motor inertia): max 10000, set 100
+        Reg[0x30] = 0x27100096; // RESISTANCE: max 10000, set 150
+        Reg[0x31] = 0x27100320; // L (inductance): max 10000, set 800
+        Reg[0x32] = 0x4E2004B0; // J (motor inertia): max 20000, set 1200
         Reg[0x33] = 0x03E8000A; // f (debug only): max 1000, set 10
         Reg[0x34] = 0x00100004; // NP pole pairs: max 16, set 4 (0 would mean "factory settings" to the program)
-        Reg[0x35] = 0x2710012C; // K_em: max 10000, set 300
+        Reg[0x35] = 0x27100BB8; // K_em: max 10000, set 3000
         Reg[0x36] = 0x27100000; // Jc (load inertia): max 10000, set 0
-        Reg[0x38] = 120;        // I0 current-loop coefficient  (Kp 100, Ki/Kp 0.4)
-        Reg[0x39] = unchecked((uint)-80); // I1
-        Reg[0x3A] = 60;         // S0 speed-loop coefficient    (Kp 50, Ki/Kp 0.4)
-        Reg[0x3B] = unchecked((uint)-40); // S1
+        // I0, I1, S0, S1: the PI pairs this program computes for that motor (miFormulaire_TELRANEX)
+        Reg[0x38] = 5262168;
+        Reg[0x39] = unchecked((uint)-4790929);
+        Reg[0x3A] = 13060;
+        Reg[0x3B] = unchecked((uint)-12073);
         Reg[0x3C] = 0x003203E8; // TS_I (W1) = 50 us current-loop period, TS_S (W0) = 1000 us speed-loop period
         // live values (STA), static except the position
         Reg[0x41] = 0x05008066; // HW_INPUT: halls 3..1 (B26..24) = 101, STOP_IN (B20) 0, ENERGY_IN (B15) 1, DIRECTION_IN (B08) 0, ANA_IN (O0) 102 = 2.00 V
