@@ -21,9 +21,8 @@ namespace ihm_TELRANEX
     ///                 reads back Kp = (X0 - X1) / 2 and Ki/Kp = 2 (X0 + X1) / (X0 - X1) = Ts / Ti.
     ///
     /// Integer scale: X0 and X1 are stored as round(1e6 * value), i.e. in micro-SI units
-    /// (uV/A for the current loop, uA/(rad/s) for the speed loop). The registers 0x38..0x3B are
-    /// full 32-bit signed words (R0), but Telranex_PID forms X0 - X1 and X0 + X1 in int, so each
-    /// value is clamped to +/-(2^30 - 1) to keep those sums from overflowing.
+    /// (uV/A for the current loop, uA/(rad/s) for the speed loop), in the 32-bit signed registers
+    /// 0x38..0x3B.
     /// A zero TS word (board not read yet) gives 0 for the pair of that loop.
     /// </summary>
     public class miFormulaire_TELRANEX
@@ -32,7 +31,6 @@ namespace ihm_TELRANEX
         private const double __SCALE__ = 1e6;        // integer image of 1 SI unit
         private const double __BW_DIV__ = 20.0;      // wc = 2 pi / (__BW_DIV__ * Ts)
         private const double __TI_SPEED__ = 4.0;     // speed loop Ti = __TI_SPEED__ / wc
-        private const double __LIMIT__ = int.MaxValue / 2;  // 2^30 - 1
         #endregion
 
         #region Variables
@@ -98,15 +96,8 @@ namespace ihm_TELRANEX
         {
             double h = _ts / (2.0 * _ti);
 
-            _x0 = ToRegister(_kp * (1.0 + h));
-            _x1 = ToRegister(_kp * (-1.0 + h));
-        }
-
-        private static int ToRegister(double _value)
-        {
-            double v = Math.Round(_value * __SCALE__);
-
-            return (int)Math.Max(-__LIMIT__, Math.Min(__LIMIT__, v));
+            _x0 = (int)Math.Round(_kp * (1.0 + h) * __SCALE__);
+            _x1 = (int)Math.Round(_kp * (-1.0 + h) * __SCALE__);
         }
 
         private void Debug(string _texte)
