@@ -28,11 +28,6 @@ namespace ihm_TELRANEX.Tests
             return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);
         }
 
-        public static void Set(object _o, string _name, object _value)
-        {
-            _o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_o, _value);
-        }
-
         public static object Call(object _o, string _name, params object[] _args)
         {
             return _o.GetType().GetMethod(_name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(_o, _args);
