@@ -23,6 +23,18 @@ namespace ihm_TELRANEX.Tests
             }
         }
 
+        /// <summary>
+        /// The main window opened as a user opens it: it finds the one board, validates it and
+        /// reads it; returned once the follow-up polling is allowed.
+        /// </summary>
+        public static Ihm505 Started()
+        {
+            var ihm = new Ihm505();
+            ihm.Show();
+            Pump(30000, () => Get<bool>(ihm, "FL_SuiviAutorise"));
+            return ihm;
+        }
+
         public static T Get<T>(object _o, string _name)
         {
             return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);
