@@ -628,11 +628,6 @@ namespace ihm_TELRANEX
 		void ItemMotorChanged_Event()
 		{
 			int itmIndex = cb_motor.SelectedIndex;
-			// The last entry is "Manual Settings".
-			if (itmIndex == cb_motor.Items.Count - 1)
-			{
-				f_ReglageManuel = true;
-			}
 
 			SetAndDisplay_VisuelMotor(itmIndex);
 
