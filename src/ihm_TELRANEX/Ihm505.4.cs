@@ -959,6 +959,9 @@ namespace ihm_TELRANEX
         private void bn_SearchStop_Click(object sender, EventArgs e)
         {
             this.Scan_AskForStop = true;
+            Timer_Scan.Stop();
+            Visual(_VisuelAction_._ScanAllIsDone);
+            Scan_Running = false;
         }
 
         private void DriverSearch_StartAgain()

@@ -497,6 +497,7 @@ namespace ihm_TELRANEX
           bn_Scan.Enabled         = false;
           ll_Scananim.Text        = "";
           ll_Scananim.Visible     = true;
+          bn_SearchStop.Visible   = true;
           bn_Validation_D.Enabled = false;
 
           break;
@@ -518,6 +519,7 @@ namespace ihm_TELRANEX
         case _VisuelAction_._ScanAllIsDone:
           bn_Scan.Enabled       = true;
           ll_Scananim.Visible   = false;
+          bn_SearchStop.Visible = false;
 
           // Only a single board found fills in the selection by itself. With several boards found,
           // auto selection of the Motor tab is switched off.
