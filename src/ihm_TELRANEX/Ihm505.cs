@@ -743,7 +743,7 @@ namespace ihm_TELRANEX
             {
                 WhoIam = MIBL._L.DEFAULT,
                 SetDefaut = true,
-                Where = new Point(p_mode.Left, 505),
+                Where = new Point(p_mode.Left, p_mode.Bottom + 8),
                 Open = true
             };
 
