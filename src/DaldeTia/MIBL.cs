@@ -1112,6 +1112,7 @@ namespace DaldeTia
             for (i = 0; i < mx; i++)
             {
                 Element elt = sta_LIST[i];
+                Debug(string.Format("{0,3} [il={3,3} name= {5,-25} adr={1,2} T={2,2}({6,-10})  DATA={4,3}   NTR= {7}]", i, elt.Adresse, elt.IndexTraitement, elt.IndexItemList, elt.IndexData, (_L)elt.IndexItemList, (FormatList)elt.IndexTraitement, elt.NeedToRead.ToString()));
             }
         }
 
@@ -1235,11 +1236,7 @@ namespace DaldeTia
             }
 
             Debug("la liste STA");
-            q = 0;
-            foreach (Element elt in sta_LIST)
-            {
-                Debug(string.Format("{0,3} [il={3,3} name= {5,-25} adr={1,2} T={2,2}({6,-10})  DATA={4,3}   NTR= {7}]", q++, elt.Adresse, elt.IndexTraitement, elt.IndexItemList, elt.IndexData, (_L)elt.IndexItemList, (FormatList)elt.IndexTraitement, elt.NeedToRead.ToString()));
-            }
+            Display_GroupSTA();
 
             Debug("la liste BIT");
             q = 0;
