@@ -5,6 +5,9 @@
 // Build: mcs -r:Mono.Posix -out:stubs/bin/MiblBoard.exe stubs/MiblBoard.cs
 // Run:   mono stubs/bin/MiblBoard.exe [serial] [vcpIndex]      (defaults 20250001 0)
 // The program opens the pty with Mono's SerialPort, which needs stubs/bin/ptyshim.so in LD_PRELOAD.
+// A write to the limits and motor registers 0x28..0x36 changes only the setting (low half): the
+// maximum (high half) is the board's own. The factory reset (W0F1A2B3C4D) reloads the start values
+// but with no motor (NP 0), the factory state; at start the board holds a motor.
 // Once ready it prints one line: "MiblBoard ready on <slave path> as \Device\VCP<n> serial <serial>".
 // The port is listed under HKLM\HARDWARE\DEVICEMAP\SERIALCOMM while it runs, as a port driver does.
 using System;
@@ -92,7 +95,12 @@ static class MiblBoard
         }
         if (cmd.Length == 11 && cmd[0] == 'W' && Hex(cmd.Substring(1, 2), out adr) && HexU(cmd.Substring(3), out val))
         {
-            if (adr == 0x0F && val == RST_RAZ_ALLPARAM) LoadStartValues();
+            if (adr == 0x0F && val == RST_RAZ_ALLPARAM)
+            {
+                LoadStartValues();
+                Reg[0x34] &= 0xFFFF0000;   // factory state: no motor (NP 0)
+            }
+            else if (adr >= 0x28 && adr <= 0x36) Reg[adr] = (Reg[adr] & 0xFFFF0000) | (val & 0xFFFF); // the setting only
             else Reg[adr] = val;
             return ">";
         }
