@@ -58,6 +58,33 @@ namespace ihm_TELRANEX.Tests
         }
 
         [Fact]
+        public void Search_with_no_board_stops_on_Stop_and_starts_again()
+        {
+            using (var ihm = new Ihm505())
+            {
+                ihm.Show();
+                Ui.Pump(1000);
+                var stop = Ui.Get<Button>(ihm, "bn_SearchStop");
+                var search = Ui.Get<Button>(ihm, "bn_Scan");
+                Assert.True(stop.Visible);
+                Assert.False(search.Enabled);
+
+                stop.PerformClick();
+                Ui.Pump(500);
+                Assert.False(Ui.Get<bool>(ihm, "Scan_Running"));   // the list takes a pick again
+                Assert.False(stop.Visible);
+                Assert.False(Ui.Get<Label>(ihm, "ll_Scananim").Visible);
+                Assert.True(search.Enabled);
+
+                search.PerformClick();
+                Ui.Pump(300);
+                Assert.True(stop.Visible);
+                Assert.True(Ui.Get<bool>(ihm, "Scan_Running"));
+                ihm.Close();
+            }
+        }
+
+        [Fact]
         public void Warning_shows_the_buttons_each_use_asks_for()
         {
             var cwf = new ConfirmWarningForm("titre");

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DaldeTia;
 using Xunit;
@@ -8,19 +9,20 @@ namespace ihm_TELRANEX.Tests
 {
     /// <summary>
     /// The Settings tab against the board stand-in, once the main window has validated the board.
-    /// The test's own reads and writes on the link run on the window's thread between two pumps,
-    /// so no follow-up tick (a WinForms timer) can run in the middle of one.
+    /// The test's own reads and writes on the link (Ui.Link) run on the window's thread between
+    /// two pumps, so no follow-up tick (a WinForms timer) can run in the middle of one.
     /// </summary>
     public class SettingsTabTests
     {
-        /// <summary>One exchange on the program's link; returns the word read (for "Rxx").</summary>
-        static uint Link(Ihm505 _ihm, string _cmd)
-        {
-            Assert.False(Ui.Get<MiComm_2019>(_ihm, "my_Dial").Send(_cmd));
-            return Ui.Get<miResData>(_ihm, "my_Data").Value;
-        }
-
         static string Text(object _o, string _name) { return Ui.Get<Control>(_o, _name).Text; }
+
+        /// <summary>The control that a mouse would hit at a point of the screen.</summary>
+        static Control At(Ihm505 _ihm, Point _screen)
+        {
+            Control c = _ihm;
+            for (Control next; (next = c.GetChildAtPoint(c.PointToClient(_screen), GetChildAtPointSkip.Invisible)) != null; ) c = next;
+            return c;
+        }
 
         /// <summary>A click on an on/off switch (MiOn_Off), at x in the switch, as the mouse gives it.</summary>
         static void ClickSwitch(Ihm505 _ihm, string _label, int _x)
@@ -36,14 +38,13 @@ namespace ihm_TELRANEX.Tests
             using (var board = new Board())
             using (var ihm = Ui.Started())
             {
-                Ui.Pump(5000, () => Text(ihm, "Vitesse") == "150");
                 Assert.Equal("24.00V", Text(ihm, "Vcc_value"));
                 Assert.Equal("00.85A", Text(ihm, "Imot_value"));
                 Assert.Equal("150", Text(ihm, "Vitesse"));
                 Assert.Equal("off", Text(ihm, "label32"));          // STOP_IN, bit 20 of 0x41 clear
 
-                Link(ihm, "W42000009C4");                           // 2500 = 25.00 V
-                Link(ihm, "W4105108066");                           // bit 20 set
+                Ui.Link(ihm, "W42000009C4");                           // 2500 = 25.00 V
+                Ui.Link(ihm, "W4105108066");                           // bit 20 set
                 Ui.Pump(5000, () => Text(ihm, "label32") == "on");
                 Assert.Equal("25.00V", Text(ihm, "Vcc_value"));
                 Assert.Equal("on", Text(ihm, "label32"));
@@ -57,10 +58,9 @@ namespace ihm_TELRANEX.Tests
             using (var board = new Board())
             using (var ihm = Ui.Started())
             {
-                Ui.Pump(5000, () => Ui.Get<TabControl>(ihm, "TabCtrl").SelectedIndex == 2);
                 ClickSwitch(ihm, "mi_onoff_1", 20);                 // digital command on
                 Ui.Pump(5000, () => Ui.Get<Control>(ihm, "p_Enable").Visible && !Ui.Get<bool>(ihm, "FL_Need1stSuivi"));
-                Assert.Equal(0x1000000Cu, Link(ihm, "R21"));
+                Assert.Equal(0x1000000Cu, Ui.Link(ihm, "R21"));
 
                 ClickSwitch(ihm, "mi_onoff_2", 20);                 // enable on
                 var num = Ui.Get<MiCdeNumVisuAna>(ihm, "CdeNum_VisuAna");
@@ -68,7 +68,7 @@ namespace ihm_TELRANEX.Tests
                 Ui.Get<Button>(num, "bnSens").PerformClick();       // direction B
                 Ui.Get<Button>(num, "bnAp").PerformClick();
                 Ui.Pump(1600);
-                Assert.Equal(0x0001017Fu, Link(ihm, "R81"));
+                Assert.Equal(0x0001017Fu, Ui.Link(ihm, "R81"));
                 Assert.True(Ui.Get<MiOn_Off>(ihm, "EnableCmdNum").Check);
                 ihm.Close();
             }
@@ -80,16 +80,15 @@ namespace ihm_TELRANEX.Tests
             using (var board = new Board())
             using (var ihm = Ui.Started())
             {
-                Ui.Pump(5000, () => Ui.Get<TabControl>(ihm, "TabCtrl").SelectedIndex == 2);
                 ClickSwitch(ihm, "mi_onoff_3", 20);                 // -5..+5 V
-                Assert.Equal(0x0000800Cu, Link(ihm, "R21"));
-                Assert.Equal(0x04008080u, Link(ihm, "R22"));        // gain x2, no hysteresis, offsets at 128
+                Assert.Equal(0x0000800Cu, Ui.Link(ihm, "R21"));
+                Assert.Equal(0x04008080u, Ui.Link(ihm, "R22"));        // gain x2, no hysteresis, offsets at 128
                 Ui.Pump(1600);
                 Assert.True(Ui.Get<MiOn_Off>(ihm, "nAbs_Signed").Check);
 
                 ClickSwitch(ihm, "mi_onoff_3", 120);                // 0..5 V
-                Assert.Equal(0x0000000Cu, Link(ihm, "R21"));
-                Assert.Equal(0x00000000u, Link(ihm, "R22"));
+                Assert.Equal(0x0000000Cu, Ui.Link(ihm, "R21"));
+                Assert.Equal(0x00000000u, Ui.Link(ihm, "R22"));
                 ihm.Close();
             }
         }
@@ -100,7 +99,6 @@ namespace ihm_TELRANEX.Tests
             using (var board = new Board())
             using (var ihm = Ui.Started())
             {
-                Ui.Pump(5000, () => Ui.Get<TabControl>(ihm, "TabCtrl").SelectedIndex == 2);
                 Ui.Get<Button>(ihm, "bn_PID").PerformClick();
                 var pid = Ui.Get<Form>(ihm, "my_GestionPID");
                 var apply = Ui.Get<Button>(pid, "bn_ApplyPID");
@@ -116,17 +114,72 @@ namespace ihm_TELRANEX.Tests
                 Ui.Get<NumericUpDown>(pid, "ud_C1").Value = 1.5m;
                 Ui.Get<NumericUpDown>(pid, "ud_C3").Value = 0.5m;
                 apply.PerformClick();
-                var written = new[] { Link(ihm, "R38"), Link(ihm, "R39"), Link(ihm, "R3A"), Link(ihm, "R3B") };
+                var written = new[] { Ui.Link(ihm, "R38"), Ui.Link(ihm, "R39"), Ui.Link(ihm, "R3A"), Ui.Link(ihm, "R3B") };
                 Assert.Equal(new[] { 7893252u, unchecked((uint)-7186394), 6530u, unchecked((uint)-6036) }, written);
 
                 Ui.Get<NumericUpDown>(pid, "ud_C1").Text = "0";
                 Assert.Equal(0.01m, Ui.Get<NumericUpDown>(pid, "ud_C1").Value);   // the box's minimum
                 apply.PerformClick();
-                Assert.Equal(written, new[] { Link(ihm, "R38"), Link(ihm, "R39"), Link(ihm, "R3A"), Link(ihm, "R3B") });
+                Assert.Equal(written, new[] { Ui.Link(ihm, "R38"), Ui.Link(ihm, "R39"), Ui.Link(ihm, "R3A"), Ui.Link(ihm, "R3B") });
                 Assert.True(Ui.Get<Control>(pid, "p_Warming").Visible);
                 pid.Dispose();
                 ihm.Close();
             }
+        }
+
+        [Fact]
+        public void Speed_control_apply_keeps_the_settings_through_a_refresh_and_a_second_apply()
+        {
+            using (var board = new Board())
+            using (var ihm = Ui.Started())
+            {
+                Ui.Get<RadioButton>(ihm, "rb_CmdeVitesse").PerformClick();
+                Input(ihm, "p_Consigne").Text = "400";
+                Input(ihm, "p_Acceleration").Text = "800";
+                Input(ihm, "p_SaturationCourant").Text = "03.00";
+                Ui.Call(ihm, "Bn_ModeApply", null, EventArgs.Empty);
+                Ui.Settle(ihm);
+                // speed, its acceleration, the voltage and current limits (settings in W0)
+                var words = new[] { "R2B", "R2E", "R28", "R29" };
+                Assert.Equal(new[] { 400u, 800u, 1200u, 300u }, words.Select(r => Ui.Link(ihm, r) & 0xFFFF));
+                Assert.Equal(2u, Ui.Link(ihm, "R21") >> 24 & 0xF);
+
+                Ui.Call(ihm, "Bn_Refresh_Click", null, EventArgs.Empty);
+                Ui.Settle(ihm);
+                Assert.True(Ui.Get<RadioButton>(ihm, "rb_CmdeVitesse").Checked);
+                Assert.Equal(new[] { "400", "800", "12.00", "03.00" },
+                             new[] { "p_Consigne", "p_Acceleration", "p_SaturationTension", "p_SaturationCourant" }.Select(p => Input(ihm, p).Text));
+
+                Ui.Call(ihm, "Bn_ModeApply", null, EventArgs.Empty);
+                Ui.Settle(ihm);
+                Assert.Equal(new[] { 400u, 800u, 1200u, 300u }, words.Select(r => Ui.Link(ihm, r) & 0xFFFF));
+                ihm.Close();
+            }
+        }
+
+        [Fact]
+        public void Default_strip_lies_under_the_mode_panel_and_its_corner_acknowledges_a_fault()
+        {
+            using (var board = new Board())
+            using (var ihm = Ui.Started())
+            {
+                var strip = Ui.Get<MiViewer32bits>(ihm, "DefaultViewver");
+                Assert.True(strip.Where.Y >= Ui.Get<Control>(ihm, "p_mode").Bottom);
+                var pid = Ui.Get<Button>(ihm, "bn_PID");
+                Assert.Same(pid, At(ihm, pid.PointToScreen(new Point(pid.Width / 2, pid.Height / 2))));
+
+                Ui.Link(ihm, "W5200000010");                        // a fault
+                Ui.Pump(3000, () => Ui.Get<MIBL>(ihm, "myMIBL")[MIBL._L.DEFAULT] != 0);
+                var corner = At(ihm, Ui.Get<Control>(strip, "coin_").PointToScreen(new Point(6, 10)));
+                Ui.Call(ihm, "InvokeOnClick", corner, EventArgs.Empty);
+                Assert.Equal(0u, Ui.Link(ihm, "R52"));
+                ihm.Close();
+            }
+        }
+
+        static TextBox Input(Ihm505 _ihm, string _panel)
+        {
+            return Ui.Get<Panel>(_ihm, _panel).Controls.OfType<TextBox>().Single();
         }
     }
 }

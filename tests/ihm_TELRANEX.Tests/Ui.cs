@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DaldeTia;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -25,14 +26,28 @@ namespace ihm_TELRANEX.Tests
 
         /// <summary>
         /// The main window opened as a user opens it: it finds the one board, validates it and
-        /// reads it; returned once the follow-up polling is allowed.
+        /// reads it; returned once the first follow-up has shown the live values (and selected
+        /// the Settings tab).
         /// </summary>
         public static Ihm505 Started()
         {
             var ihm = new Ihm505();
             ihm.Show();
-            Pump(30000, () => Get<bool>(ihm, "FL_SuiviAutorise"));
+            Pump(30000, () => Get<bool>(ihm, "FL_SuiviAutorise") && Get<bool>(ihm, "f_FirstDispaySTA_IsDone"));
             return ihm;
+        }
+
+        /// <summary>Waits until the queued actions (scans, panel refresh) have all run.</summary>
+        public static void Settle(Ihm505 _ihm)
+        {
+            Pump(10000, () => !Get<System.Windows.Forms.Timer>(_ihm, "timer_action").Enabled);
+        }
+
+        /// <summary>One exchange on the program's own link; returns the word read (for "Rxx").</summary>
+        public static uint Link(Ihm505 _ihm, string _cmd)
+        {
+            Xunit.Assert.False(Get<MiComm_2019>(_ihm, "my_Dial").Send(_cmd));
+            return Get<miResData>(_ihm, "my_Data").Value;
         }
 
         public static T Get<T>(object _o, string _name)

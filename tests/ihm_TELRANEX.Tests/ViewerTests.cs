@@ -28,7 +28,7 @@ namespace ihm_TELRANEX.Tests
                 Assert.Equal("2.00V", ana.Text);
                 Assert.Equal(new[] { 1, 2, 1 }, new[] { views[1], views[2], views[3] });
 
-                Assert.False(Ui.Get<MiComm_2019>(ihm, "my_Dial").Send("W4110100000"));  // STOP_IN up, halls 000
+                Ui.Link(ihm, "W4110100000");  // STOP_IN up, halls 000
                 Ui.Pump(5000, () => stop.Text == "inactive 5V");
                 Assert.Equal("inactive 5V", stop.Text);
                 Assert.Equal(new[] { 2, 2, 2 }, new[] { views[1], views[2], views[3] });
@@ -40,37 +40,52 @@ namespace ihm_TELRANEX.Tests
         [Fact]
         public void Debug_viewer_opens_with_debug_file_and_prints_the_upload_table()
         {
-            using (var board = new Board())
-            using (var ihm = StartedWithDebugViewer())
+            WithDebugViewer((ihm, dbg, ed) =>
             {
-                var dbg = Ui.Get<DebugViewer>(ihm, "my_dbg");
-                try
-                {
-                    Assert.True(dbg.Visible);
-                    Ui.Call(ihm, "FromDialogueView", "$upload");
-                    string text = Ui.Get<TextBox>(dbg, "ed_dbg").Text;
-                    Assert.Contains("     00000000 00000001 00000002", text);
-                    Assert.Contains("00   00F50001 39323435 00000200 " + board.Serial.ToString("X8"), text);
-                    Assert.Contains("04   00000000 05008066 00000960 00000023", text);
-                    Assert.Contains("0F   00000000 00000000", text);
-                }
-                finally
-                {
-                    dbg.Dispose();      // no FormClosing, so no modal MessageBox
-                }
-                ihm.Close();
-            }
+                Assert.True(dbg.Visible);
+                Ui.Call(ihm, "FromDialogueView", "$upload");
+                Assert.Contains("     00000000 00000001 00000002", ed.Text);
+                Assert.Contains("00   00F50001 39323435 00000200 " + 20250001.ToString("X8"), ed.Text);
+                Assert.Contains("04   00000000 05008066 00000960 00000023", ed.Text);
+                Assert.Contains("0F   00000000 00000000", ed.Text);
+            });
+        }
+
+        [Fact]
+        public void Map_command_lists_the_status_entries_before_and_after_the_merge()
+        {
+            WithDebugViewer((ihm, dbg, ed) =>
+            {
+                ed.Clear();
+                Ui.Call(ihm, "FromDialogueView", "$map");
+                // the 24 STA entries, listed before and after the merge; an O0 entry shares its R0's slot
+                Assert.Equal(48, System.Text.RegularExpressions.Regex.Matches(ed.Text, "NTR= ").Count);
+                Assert.Contains("name= ANA_OFFSET                adr=21 T=47(O0        )  DATA=  6   NTR= False]", ed.Text);
+            });
         }
 
         /// <summary>
-        /// The main window started with debug.byMN in the working folder, so its DebugViewer is on.
+        /// Runs _job on the main window started with debug.byMN in the working folder, so its
+        /// DebugViewer is on, with the board stand-in (serial 20250001). The viewer is disposed
+        /// after: a close asks through a modal MessageBox.
         /// </summary>
-        static Ihm505 StartedWithDebugViewer()
+        static void WithDebugViewer(Action<Ihm505, DebugViewer, TextBox> _job)
         {
             string file = Path.Combine(Environment.CurrentDirectory, "debug.byMN");
-            File.WriteAllText(file, "");
-            try { return Ui.Started(); }
-            finally { File.Delete(file); }
+            using (var board = new Board())
+            {
+                Ihm505 ihm;
+                File.WriteAllText(file, "");
+                try { ihm = Ui.Started(); }
+                finally { File.Delete(file); }
+                using (ihm)
+                {
+                    var dbg = Ui.Get<DebugViewer>(ihm, "my_dbg");
+                    try { _job(ihm, dbg, Ui.Get<TextBox>(dbg, "ed_dbg")); }
+                    finally { dbg.Dispose(); }
+                    ihm.Close();
+                }
+            }
         }
     }
 }
