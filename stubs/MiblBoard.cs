@@ -30,7 +30,7 @@ static class MiblBoard
     static volatile bool Stopping;
     static readonly ManualResetEvent Stop = new ManualResetEvent(false);
 
-    // ----- start values: the one place where the board's registers get their factory content -----
+    // ----- start values: the board's registers at start, and after a factory reset but for NP -----
     static void LoadStartValues()
     {
         Array.Clear(Reg, 0, Reg.Length);
