@@ -76,8 +76,7 @@ namespace ihm_TELRANEX.Tests
                 panel.GetType().GetProperty("Data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 0x12345678);
                 Ui.Call(panel, "Bn_send_Click", null, System.EventArgs.Empty);
 
-                Assert.False(dial.Send("R41"));
-                Assert.Equal(0x12345678u, Ui.Get<miResData>(ihm, "my_Data").Value);
+                Assert.Equal(0x12345678u, Ui.Link(ihm, "R41"));
                 rw.View(false);
                 dial.Close();
             }
