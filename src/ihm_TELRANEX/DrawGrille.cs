@@ -22,13 +22,15 @@ namespace ihm_TELRANEX {
 
         /// <summary>
         /// An empty rectangle is ignored and the previous size is kept. Only its width and height
-        /// are used, so points are placed from the panel's origin.
+        /// are used, so points are placed from the panel's origin. The two ranges are set as Range
+        /// sets them.
         /// </summary>
         public void Define(Rectangle _rectangle,int _rangeOnX=__range_Xaxis_Neg5VtoPos5V__,int _rangeOnY=__range_Yaxis_Moins100toPlus100__) {
             if (_rectangle.IsEmpty) return;
             rectangle = _rectangle;
             Wref = ((float)rectangle.Width);
             Href = ((float)rectangle.Height);
+            Range(_rangeOnX, _rangeOnY);
         }
         /// <summary>
         /// Each axis must get one of the range constants; any other value maps every point to 0 on

@@ -45,6 +45,9 @@ namespace ihm_TELRANEX {
 
         public void ChangePen(Pen _newpen) => pen_ON = _newpen;
         private void SetDesign(Panel _p) {
+            // The Graphics object and the erase pen of the previous trace are released first.
+            g?.Dispose();
+            pen_OFF?.Dispose();
             g = _p.CreateGraphics();
 
             pen_OFF = new Pen(_p.BackColor);

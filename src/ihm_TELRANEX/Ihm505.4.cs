@@ -519,6 +519,7 @@ namespace ihm_TELRANEX
                     if (FL_ComLost)
                     {
                         Visual(_VisuelAction_._ConfirmWarningView, 6);
+                        this.ActionTodo = _Action_._Nothing;
                         this.FL_SuiviAutorise = false;
                         break;
                     }
@@ -871,6 +872,17 @@ namespace ihm_TELRANEX
                         }
 
                     }
+                    // For 0xF5 the value is the last 8 characters, so a shorter reply is a length
+                    // error.
+                    if (_theCea.ProtocoleByMN == 0xF5 && _theCea.NbRecepChar < 8)
+                    {
+                        Comm_ErrorLevel = 40;
+                        my_DialView.Insert = _theCea.Cmde + " !L";
+                        Comm_Error = true;
+                        FL_EchecLecture = true;
+                        _theCea.FL_ErrorLng = true;
+                        return;
+                    }
                 }
                 //-----------------------
                 // end of check reception  
@@ -891,9 +903,8 @@ namespace ihm_TELRANEX
                     }
                     if (_theCea.ProtocoleByMN == 0xF5)
                     {
-                        // For 0xF5 there is no length or checksum check. The useful value is
-                        // always the last 8 received characters, so a reply shorter than 8 makes
-                        // Substring throw.
+                        // For 0xF5 there is no checksum check. The useful value is always the
+                        // last 8 received characters; a shorter reply was refused above.
                         _theCea.Rep_Brute = new string(_theCea.Recep, 0, _theCea.NbRecepChar);
                         _theCea.RepUtile = _theCea.Rep_Brute.Substring(_theCea.Rep_Brute.Length - 8, 8);
                         my_Data.Set(_theCea.RepUtile);
@@ -1145,9 +1156,9 @@ namespace ihm_TELRANEX
 
             foreach (string Ielement in elements)
             {
-                // Ports are matched by substring against the space-joined current list, so "COM1"
-                // also matches when only "COM10" is present.
-                if (!strcompar.Contains(Ielement))
+                // Ports are matched as whole names against the space-joined current list, so
+                // "COM1" does not match when only "COM10" is present.
+                if (!(" " + strcompar).Contains(" " + Ielement + " "))
                 {
                     int index = IsComInListBox(Ielement);
                     if (index != -1) this.lb_Select.Items.RemoveAt(index);
@@ -1236,6 +1247,7 @@ namespace ihm_TELRANEX
                     fl_failed = true;
                     result = 11;
                 }
+                xmlFile?.Dispose();
             }
             else
             {

@@ -432,7 +432,7 @@ namespace ihm_TELRANEX
         if(FL_IsAutoSelectionPossible)
         {
           // select Motor Tab
-          TabCtrl.SelectedIndex = 2;
+          TabCtrl.SelectedIndex = 1;
           FL_IsAutoSelectionPossible = false;
         }
       }

@@ -606,6 +606,7 @@ namespace ihm_TELRANEX
             }
 
             Graphics g = p_AxeY.CreateGraphics();
+            SolidBrush fore = new SolidBrush(p_AxeY.ForeColor);
             if (!onlyMinMaxLabel)
             {
                 g.Clear(p_AxeY.BackColor);
@@ -613,14 +614,15 @@ namespace ihm_TELRANEX
                 g.DrawString("%CONS", p_AxeY.Font, System.Drawing.Brushes.Yellow, 5, 38);
                 g.DrawLine(pen, X - 5, Y3, X, Y3);
                 longueur = Lab_MID.Length;
-                g.DrawString(Lab_MID, p_AxeY.Font, new SolidBrush(p_AxeY.ForeColor), X - 4 - Decal_Car * longueur, Y3 - 6);
+                g.DrawString(Lab_MID, p_AxeY.Font, fore, X - 4 - Decal_Car * longueur, Y3 - 6);
             }
             g.DrawLine(pen, X - 5, Y1, X, Y1);
             longueur = Lab_BAS.Length;
-            g.DrawString(Lab_BAS, p_AxeY.Font, new SolidBrush(p_AxeY.ForeColor), X - Decal_Car * longueur, Y1 - 14);
+            g.DrawString(Lab_BAS, p_AxeY.Font, fore, X - Decal_Car * longueur, Y1 - 14);
             g.DrawLine(pen, X - 5, Y2, X, Y2);
             longueur = Lab_HAUT.Length;
-            g.DrawString(Lab_HAUT, p_AxeY.Font, new SolidBrush(p_AxeY.ForeColor), X - Decal_Car * longueur, Y2);
+            g.DrawString(Lab_HAUT, p_AxeY.Font, fore, X - Decal_Car * longueur, Y2);
+            fore.Dispose(); pen.Dispose(); g.Dispose();
         }
 
         /// <summary>
@@ -659,6 +661,7 @@ namespace ihm_TELRANEX
 
             int longueur, moitie_mot;
             Graphics g = p_AxeX.CreateGraphics();
+            SolidBrush fore = new SolidBrush(p_AxeX.ForeColor);
             g.Clear(p_AxeX.BackColor);
             // petite ligne de Gauche à droite, au dessus des labels
             g.DrawLine(pen, X1 - decal, PcY, X2 + decal, PcY);
@@ -669,7 +672,7 @@ namespace ihm_TELRANEX
             
             longueur = Lab_2.Length / 2;
             moitie_mot = longueur; // pour la valeur hexa
-            g.DrawString(Lab_2, p_AxeX.Font, new SolidBrush(p_AxeX.ForeColor), ((X + 5 - Decal_Car * longueur)), PcY + 6);
+            g.DrawString(Lab_2, p_AxeX.Font, fore, ((X + 5 - Decal_Car * longueur)), PcY + 6);
             longueur = "[0x80]".Length / 2;
             g.DrawString("[0x80]", p_AxeX.Font, System.Drawing.Brushes.LawnGreen, (X + 5 + Decal_Car * moitie_mot), PcY + 6);
 
@@ -677,7 +680,7 @@ namespace ihm_TELRANEX
             g.DrawLine(pen, X2, PcY, X2, PcY + 5);
             
             longueur = Lab_1.Length / 2;
-            g.DrawString(Lab_1, p_AxeX.Font, new SolidBrush(p_AxeX.ForeColor), (X + 5 - Decal_Car * longueur), PcY + 6);
+            g.DrawString(Lab_1, p_AxeX.Font, fore, (X + 5 - Decal_Car * longueur), PcY + 6);
             longueur = "[0xFF]".Length / 2; moitie_mot = longueur; 
             g.DrawString("[0xFF]", p_AxeX.Font, System.Drawing.Brushes.LawnGreen, (X + 5 + Decal_Car * moitie_mot), PcY + 6);
 
@@ -685,9 +688,10 @@ namespace ihm_TELRANEX
             g.DrawLine(pen, X1, PcY, X1, PcY + 5);
             
             longueur = Lab_3.Length / 2; moitie_mot = longueur;
-            g.DrawString(Lab_3, p_AxeX.Font, new SolidBrush(p_AxeX.ForeColor), (X - Decal_Car * longueur), PcY + 6);
+            g.DrawString(Lab_3, p_AxeX.Font, fore, (X - Decal_Car * longueur), PcY + 6);
             longueur = "[0x00]".Length / 2; 
             g.DrawString("[0x00]", p_AxeX.Font, System.Drawing.Brushes.LawnGreen, (X + Decal_Car * moitie_mot), PcY + 6);
+            fore.Dispose(); pen.Dispose(); g.Dispose();
         }
 
         /// <summary>
@@ -731,6 +735,7 @@ namespace ihm_TELRANEX
                 Posit = (float)((Width) * _neg / 255f) + PcX;
                 g.DrawLine(penOffsetNeg, Posit, PcY - 1, Posit, PcY - decal);
             }
+            g.Dispose();
         }
 
 
@@ -754,8 +759,9 @@ namespace ihm_TELRANEX
             float effYpos = (float)Y3 - (coef * _hystback);
             float effYneg = (float)Y3 + (coef * _hystback);
 
-            g.FillRectangle(new SolidBrush(p_AxeY.BackColor), xPos, Y2, 7, Height);
-            g.FillRectangle(new SolidBrush(p_hysterisis.BackColor), xPos, effYpos, 7, effYneg - effYpos);
+            using (SolidBrush b = new SolidBrush(p_AxeY.BackColor)) g.FillRectangle(b, xPos, Y2, 7, Height);
+            using (SolidBrush b = new SolidBrush(p_hysterisis.BackColor)) g.FillRectangle(b, xPos, effYpos, 7, effYneg - effYpos);
+            g.Dispose();
         }
         private void Cb_off_NEG_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -986,6 +992,7 @@ namespace ihm_TELRANEX
             // efface le graphe
             Graphics g = p_Graphe.CreateGraphics();
             g.Clear(p_Graphe.BackColor);
+            g.Dispose();
         }
 
         public void ReglageOffset_Start(int _whoIam, int _r21B15)
@@ -995,7 +1002,7 @@ namespace ihm_TELRANEX
             CuCob15 = _whoIam + _r21B15;   // r21b15[4] + ADC[2] + adad[2]
             Build_Graphe();
 
-            // The grid is always defined for ±5V by ±100%, whatever range the axes are labelled
+            // The grid starts at ±5V by ±100%; Draw then sets the ranges the axes are labelled
             // with.
             Grille.Define(p_Graphe.ClientRectangle, Ihm505.__range_Xaxis_Neg5VtoPos5V__, Ihm505.__range_Yaxis_Moins100toPlus100__);
 
@@ -1115,11 +1122,11 @@ namespace ihm_TELRANEX
                     break;
                 case __LINE_MIBL__:
                     // For the live line, the sign comes from the direction command rather than
-                    // from the offsets, and the drawn magnitude is the device's INPUT_CMD rather
-                    // than the computed value.
+                    // from the offsets, and the drawn and shown magnitude is the device's INPUT_CMD;
+                    // the computed value goes to l_beforesetting.
                     result = _sens == 0 ? -1 : 1;
                     FinalData = myMIBL[_L.INPUT_CMD];
-                    test_trace00 = (int) Math.Round(INADC * 100 / 255);
+                    test_trace00 = (int) Math.Round(FinalData * 100 / 255.0);
                     String test_trace10 = String.Format("{0,3:D3}%", (test_trace00 * result));
 
                     lro_hex.Text = lineHex;

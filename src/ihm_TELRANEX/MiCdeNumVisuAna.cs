@@ -225,9 +225,12 @@ namespace ihm_TELRANEX {
                 }
                 #endregion explorate du root
 
+                // Removed first, so a second Install leaves each timer with one handler.
+                timer_incORdec.Tick -= _incORdec_Tick;
                 timer_incORdec.Tick += _incORdec_Tick;
                 timer_incORdec.Interval = 125;
 
+                timer_cligotement.Tick -= _clignotement_Tick;
                 timer_cligotement.Tick += _clignotement_Tick;
                 timer_cligotement.Interval = 500;
 
@@ -239,11 +242,14 @@ namespace ihm_TELRANEX {
             }
 
 
+            // The first display uses the direction colour read from the labels, once Install is
+            // marked done.
+            theFond = Sens_CdeNum ? ColorSensA : ColorSensB;
+            FL_InstallIsDone = true;
             Display();
             // If the container has no label tagged "lbCl", the label passed in is used, because
             // the blink timer needs one.
             if (lbCligno == null) lbCligno = _cligno;
-            FL_InstallIsDone = true;
             FL_Cligno = false;
             timer_cligotement.Start();
 

@@ -134,10 +134,11 @@ namespace ihm_TELRANEX
             }
 
             // Drawing, clicks and the cursor are all handled through the label's own events, so
-            // the label must outlive this object.
+            // the label must outlive this object; the image and its brushes go with the label.
             _placeholder.Paint +=Ev_Paint;
             _placeholder.Click +=Ev_Click;
             _placeholder.MouseMove +=Ev_MouseMove;
+            _placeholder.Disposed +=Ev_Disposed;
 
             _PtrNotify = ptrfonction_;
 
@@ -306,6 +307,13 @@ namespace ihm_TELRANEX
                     if (_cond == true)
                         this.Toggle = !(this.FL_OnOff);
                
+        }
+
+        private void Ev_Disposed(object sender, EventArgs e)
+        {
+            _textureON.Dispose();
+            _textureOFF.Dispose();
+            _resourceON_OFF.Dispose();
         }
 
         private void Ev_MouseMove(object sender, MouseEventArgs e)

@@ -1353,6 +1353,13 @@ namespace ihm_TELRANEX
 		private void NothingInDisplay()
 		{
 			Apply_UnAutorised();
+			// The 20.20 placeholder lies inside the controls' range. Each assignment still fires
+			// its ValueChanged handler, which writes a right-hand label, so the labels are cleared
+			// after it.
+			ud_C1.Value = new decimal(2020, 0, 0, false, 2);
+			ud_C2.Value = new decimal(2020, 0, 0, false, 2);
+			ud_C3.Value = new decimal(2020, 0, 0, false, 2);
+			ud_C4.Value = new decimal(2020, 0, 0, false, 2);
 			string text = string.Empty;
 			l_KIGH.Text = text;
 			l_KIGB.Text = text;
@@ -1362,13 +1369,6 @@ namespace ihm_TELRANEX
 			l_KIDB.Text = text;
 			l_KSDH.Text = text;
 			l_KSDB.Text = text;
-			// The 20.20 placeholder lies inside the controls' range. Each assignment still fires
-			// its ValueChanged handler, which is harmless because the values are recomputed
-			// afterwards.
-			ud_C1.Value = new decimal(2020, 0, 0, false, 2);
-			ud_C2.Value = new decimal(2020, 0, 0, false, 2);
-			ud_C3.Value = new decimal(2020, 0, 0, false, 2);
-			ud_C4.Value = new decimal(2020, 0, 0, false, 2);
 			p_Warming.Visible = false;
 			bn_Refresh.Visible = false;
 		}

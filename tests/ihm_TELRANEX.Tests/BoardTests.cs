@@ -57,6 +57,9 @@ namespace ihm_TELRANEX.Tests
                 Assert.Contains(" MIBL5010 driver brushless   sn 20250001  [ " + board.Port + " ]", list);
                 Assert.True(Ui.Get<bool>(ihm, "FL_IsCOM_Selected"));
                 Assert.Equal(board.Port, Ui.Get<MiComm_2019>(ihm, "my_Dial").PortName);
+                // once read, the follow-up opens the Motor tab
+                Ui.Pump(10000, () => Ui.Get<bool>(ihm, "f_FirstDispaySTA_IsDone"));
+                Assert.Equal(1, Ui.Get<TabControl>(ihm, "TabCtrl").SelectedIndex);
                 ihm.Close();
             }
         }

@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -80,6 +82,58 @@ namespace ihm_TELRANEX.Tests
                 Ui.Pump(300);
                 Assert.True(stop.Visible);
                 Assert.True(Ui.Get<bool>(ihm, "Scan_Running"));
+                ihm.Close();
+            }
+        }
+
+        [Fact]
+        public void Digital_command_box_shows_its_setpoint_in_the_direction_colour_and_steps_once_a_tick()
+        {
+            using (var ihm = new Ihm505())
+            {
+                var num = Ui.Get<MiCdeNumVisuAna>(ihm, "CdeNum_VisuAna");
+                var box = Ui.Get<TextBox>(num, "tbKb");
+                Assert.Equal("0.00 Volts dirB", Ui.Get<Button>(num, "bnAp").Text);
+                Assert.Equal(Ui.Get<Label>(num, "lbCb").BackColor, box.BackColor);   // direction B
+
+                // installed again, a held Up button still adds one step a tick
+                Ui.Call(num, "Install", Ui.Get<Control>(ihm, "gr_CdeNum"), Ui.Get<Label>(ihm, "l_Warming1"));
+                box.Text = "10";
+                var up = Ui.Get<Button>(num, "bnUp");
+                Ui.Call(num, "UpDown_MouseDown", up, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance)
+                             .Invoke(Ui.Get<Timer>(num, "timer_incORdec"), new object[] { EventArgs.Empty });
+                Ui.Call(num, "UpDown_MouseUp", up, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.Equal("11", box.Text);
+            }
+        }
+
+        [Fact]
+        public void Link_lost_during_the_start_up_reading_warns_once_and_stops_it()
+        {
+            using (var board = new Board())
+            using (var ihm = Ui.Started())
+            {
+                int warnings = 0;
+                var closer = new Timer { Interval = 100 };
+                closer.Tick += (s, e) =>
+                {
+                    var cwf = Ui.Get<ConfirmWarningForm>(ihm, "CwF");
+                    if (cwf == null || !cwf.Visible) return;
+                    warnings++;
+                    cwf.Controls.OfType<Button>().First(b => b.Visible).PerformClick();
+                };
+                closer.Start();
+                // as the timeouts of a start-up reading leave it: link lost, a read failed, no follow-up
+                Ui.Set(ihm, "FL_ComLost", true);
+                Ui.Set(ihm, "FL_EchecLecture", true);
+                Ui.Set(ihm, "FL_SuiviAutorise", false);
+                var action = typeof(Ihm505).GetNestedType("_Action_", BindingFlags.NonPublic);
+                Ui.Call(ihm, "Set", Enum.Parse(action, "_ScanCTE"), Enum.Parse(action, "_NextActionIsScanCFG"));
+                Ui.Settle(ihm);
+                Ui.Pump(1500);
+                closer.Stop();
+                Assert.Equal(1, warnings);
                 ihm.Close();
             }
         }

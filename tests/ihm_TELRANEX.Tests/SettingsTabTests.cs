@@ -16,6 +16,15 @@ namespace ihm_TELRANEX.Tests
     {
         static string Text(object _o, string _name) { return Ui.Get<Control>(_o, _name).Text; }
 
+        /// <summary>The started window, on the Settings tab as a user opens it.</summary>
+        static Ihm505 Started()
+        {
+            var ihm = Ui.Started();
+            Ui.Get<TabControl>(ihm, "TabCtrl").SelectedIndex = 2;
+            Ui.Pump(200);
+            return ihm;
+        }
+
         /// <summary>The control that a mouse would hit at a point of the screen.</summary>
         static Control At(Ihm505 _ihm, Point _screen)
         {
@@ -36,7 +45,7 @@ namespace ihm_TELRANEX.Tests
         public void Follow_up_shows_supply_current_speed_and_stop_lamp_from_the_board()
         {
             using (var board = new Board())
-            using (var ihm = Ui.Started())
+            using (var ihm = Started())
             {
                 Assert.Equal("24.00V", Text(ihm, "Vcc_value"));
                 Assert.Equal("00.85A", Text(ihm, "Imot_value"));
@@ -56,7 +65,7 @@ namespace ihm_TELRANEX.Tests
         public void Digital_command_sets_mode_bit_28_and_writes_enable_setpoint_and_direction()
         {
             using (var board = new Board())
-            using (var ihm = Ui.Started())
+            using (var ihm = Started())
             {
                 ClickSwitch(ihm, "mi_onoff_1", 20);                 // digital command on
                 Ui.Pump(5000, () => Ui.Get<Control>(ihm, "p_Enable").Visible && !Ui.Get<bool>(ihm, "FL_Need1stSuivi"));
@@ -78,7 +87,7 @@ namespace ihm_TELRANEX.Tests
         public void Input_range_minus5_plus5_sets_signed_bit_and_preset_and_0_5_clears_it()
         {
             using (var board = new Board())
-            using (var ihm = Ui.Started())
+            using (var ihm = Started())
             {
                 ClickSwitch(ihm, "mi_onoff_3", 20);                 // -5..+5 V
                 Assert.Equal(0x0000800Cu, Ui.Link(ihm, "R21"));
@@ -97,7 +106,7 @@ namespace ihm_TELRANEX.Tests
         public void Pid_window_agrees_with_the_board_applies_C1_C3_and_refuses_C1_0()
         {
             using (var board = new Board())
-            using (var ihm = Ui.Started())
+            using (var ihm = Started())
             {
                 Ui.Get<Button>(ihm, "bn_PID").PerformClick();
                 var pid = Ui.Get<Form>(ihm, "my_GestionPID");
@@ -122,6 +131,13 @@ namespace ihm_TELRANEX.Tests
                 apply.PerformClick();
                 Assert.Equal(written, new[] { Ui.Link(ihm, "R38"), Ui.Link(ihm, "R39"), Ui.Link(ihm, "R3A"), Ui.Link(ihm, "R3B") });
                 Assert.True(Ui.Get<Control>(pid, "p_Warming").Visible);
+
+                // board pairs with no gain (I0 = I1): the board side stays blank beside the warning
+                var mibl = Ui.Get<MIBL>(ihm, "myMIBL");
+                mibl[MIBL._L.I0] = mibl[MIBL._L.I1] = 100;
+                Ui.Call(pid, "Bn_Refresh_Click", null, EventArgs.Empty);
+                Assert.Equal("", Text(pid, "l_KIDH"));
+                Assert.Equal("", Text(pid, "l_KSDH"));
                 pid.Dispose();
                 ihm.Close();
             }
@@ -131,7 +147,7 @@ namespace ihm_TELRANEX.Tests
         public void Speed_control_apply_keeps_the_settings_through_a_refresh_and_a_second_apply()
         {
             using (var board = new Board())
-            using (var ihm = Ui.Started())
+            using (var ihm = Started())
             {
                 Ui.Get<RadioButton>(ihm, "rb_CmdeVitesse").PerformClick();
                 Input(ihm, "p_Consigne").Text = "400";
@@ -161,7 +177,7 @@ namespace ihm_TELRANEX.Tests
         public void Default_strip_lies_under_the_mode_panel_and_its_corner_acknowledges_a_fault()
         {
             using (var board = new Board())
-            using (var ihm = Ui.Started())
+            using (var ihm = Started())
             {
                 var strip = Ui.Get<MiViewer32bits>(ihm, "DefaultViewver");
                 Assert.True(strip.Where.Y >= Ui.Get<Control>(ihm, "p_mode").Bottom);

@@ -27,7 +27,7 @@ namespace ihm_TELRANEX.Tests
         /// <summary>
         /// The main window opened as a user opens it: it finds the one board, validates it and
         /// reads it; returned once the first follow-up has shown the live values (and selected
-        /// the Settings tab).
+        /// the Motor tab).
         /// </summary>
         public static Ihm505 Started()
         {
@@ -53,6 +53,11 @@ namespace ihm_TELRANEX.Tests
         public static T Get<T>(object _o, string _name)
         {
             return (T)_o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_o);
+        }
+
+        public static void Set(object _o, string _name, object _value)
+        {
+            _o.GetType().GetField(_name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_o, _value);
         }
 
         public static object Call(object _o, string _name, params object[] _args)
