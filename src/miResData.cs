@@ -73,7 +73,6 @@ public class miResData
 	{
 		get 
 		{ 
-			int quotient=0;
 			String _Type = String.Empty;
 			int _Idx=0;
 			// Codes are a letter from B, Q, O, W, R or S plus a decimal index, for example "Q3" or
@@ -131,11 +130,10 @@ public class miResData
 	
 				}
 			}
-			// Every code that does not map to a field ends here, and dividing by the zero quotient
-			// throws DivideByZeroException. "Q9", "W2", "R1" and unmatched text all fail this way
-			// instead of returning a number.
-			_Idx=10;
-			return _Idx/quotient;
+			// Every code that does not map to a field ends here and is refused as an argument
+			// error. "Q9", "W2", "R1" and unmatched text all fail this way instead of returning a
+			// number.
+			throw new ArgumentException("no field for the code " + _traitement, "_traitement");
 		}
 		set 
 		{

@@ -523,7 +523,8 @@ namespace DaldeTia
         }
 
         /// <summary>
-        /// Returns the trimmed second field; a descriptor without separator throws here.
+        /// Returns the trimmed second field; a text without separator, such as FindVersion's
+        /// "ERREUR", is returned whole.
         /// </summary>
         private string Get_Adresse(string _fullDescripteur)
         {
@@ -533,7 +534,7 @@ namespace DaldeTia
             string adresse;
 
             sub = _fullDescripteur.Split(SeparateurDescripteur);
-            adresse = sub[1].Trim();
+            adresse = sub[sub.Length > 1 ? 1 : 0].Trim();
 
             return (adresse);
         }
@@ -556,8 +557,8 @@ namespace DaldeTia
 
         /// <summary>
         /// Builds a read command from the address; REV keeps its full descriptor, other items go
-        /// through FindVersion, which returns "ERREUR" while IndiceMapping_ is 0 and the address
-        /// parse then fails.
+        /// through FindVersion, which returns "ERREUR" while IndiceMapping_ is 0: the command is
+        /// then "RERREUR", which the board refuses.
         /// </summary>
         public string GetCmde(_L _item)
         {

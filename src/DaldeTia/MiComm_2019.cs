@@ -38,7 +38,7 @@ namespace DaldeTia
         /// <summary>
         /// Signalled by Reception when a complete reply is in, and waited on by Emission_Thread.
         /// </summary>
-        private static System.Threading.EventWaitHandle ewh_SynchroThread;    // handle des synchro
+        private System.Threading.EventWaitHandle ewh_SynchroThread;    // handle des synchro
 
         // --  instance de la classe serialport (attention il est défini comme étant local à la class
         //     si on le déclaré comme public, il apparaitra "en haut à gauche
@@ -114,9 +114,9 @@ namespace DaldeTia
 
 
         /// <summary>
-        /// A byte index, so the scan position can only reach 255.
+        /// The scan position in BUFCOM, which may run up to Idx_BufCom.
         /// </summary>
-        byte Idx_Analyse = 0;
+        int Idx_Analyse = 0;
         private char[] Reception_BRUT = new char[_MAXCOUNT_];
         private int idx_RepBRUT = 0;
         private int NbRecepChar=0;
@@ -208,7 +208,7 @@ namespace DaldeTia
         string Rep_Analyse;
         int State_Analyse;
 
-        int idx_StartRep;
+        int idx_StartRep = -1;
         int idx_EndRep;
 
         System.Text.StringBuilder Reponse = new System.Text.StringBuilder(300);
@@ -644,12 +644,12 @@ namespace DaldeTia
             {
                 try
                 {
-                    // Exceptions from an invalid name are swallowed, so the previous port name
-                    // stays in effect.
+                    // An invalid name leaves the placeholder "none", which no Open can open, so the
+                    // previous port is not opened in its place.
                     my_SerialPort.PortName = value;
                    
                 }
-                catch { }
+                catch { if (!IsOpen) my_SerialPort.PortName = "none"; }
             }
         }
 
@@ -821,8 +821,8 @@ namespace DaldeTia
 
 
 
-                    // String is good open port and return "true"
-                    Open();
+                    // String is good: open the port and return whether it opened
+                    retour = Open();
                     return retour;
                 }
 
@@ -863,8 +863,8 @@ namespace DaldeTia
 
                     }
 
-                    // String is good open port and return "true"
-                    Open();
+                    // String is good: open the port and return whether it opened
+                    retour = Open();
                     return retour;
                 }
 
@@ -889,15 +889,15 @@ namespace DaldeTia
 
                 }
 
-                // String is good open port and return "true"
-                Open();
+                // String is good: open the port and return whether it opened
+                retour = Open();
                 return retour;
             }
 
 
             // Reached only for strings without "=" that have neither 2 nor 5 commas; the port then
-            // stays closed, yet true is still returned.
-            return retour;        
+            // stays closed, and false is returned.
+            return false;        
 
         }
 
@@ -1079,7 +1079,8 @@ namespace DaldeTia
             catch
             {
                 // Failure is reported through the return value and OpenFailed; no exception
-                // reaches the caller.
+                // reaches the caller. The handler goes with the failed open, as Close removes it.
+                my_SerialPort.DataReceived -= new SerialDataReceivedEventHandler(Reception);
                 _cpt_OpenFailed++;
                 retour = false;
             }
@@ -1211,8 +1212,16 @@ namespace DaldeTia
             _cpt_CmdSend++;
             Cr = 0;
           
+            // A reply that came too late for the previous command is dropped with its state, so
+            // it cannot complete this one.
             Idx_Analyse = 0;
             idx_RepBRUT = 0;
+            Idx_BufCom = 0;
+            Cpt_BufCom = _MAXCOUNT_;
+            Etat_Reception = __WAITACK_;
+            idx_StartRep = -1;
+            ewh_SynchroThread.Reset();
+            if (IsOpen) my_SerialPort.DiscardInBuffer();
             
 
             FL_TrameError = false;
@@ -1263,8 +1272,7 @@ namespace DaldeTia
                 FL_TimeOutError = false;
                 _cpt_CmdeFailed++;
                 // Each consecutive timeout counts down from _CPT_TO_MAX_ and stops at zero.
-                // OpenSucceed puts it back to the maximum, and the subscriber sees a full count
-                // after any answered exchange.
+                // OpenSucceed and any answered exchange put it back to the maximum.
                 if (Cpt_TO != 0) Cpt_TO--;
 
                 _cea.CptTO =Cpt_TO;
@@ -1293,7 +1301,7 @@ namespace DaldeTia
 
 
 
-                _cea.CptTO = _CPT_TO_MAX_;
+                _cea.CptTO = Cpt_TO = _CPT_TO_MAX_;
                 _cea.Error = FL_TrameError;
                 _cea.Recep = Reception_BRUT;
                 _cea.NbRecepChar = NbRecepChar;
@@ -1375,13 +1383,13 @@ namespace DaldeTia
             try
             {
                 // The read appends at Idx_BufCom and is bounded by the free space left in
-                // Cpt_BufCom. A failed read leaves bytesRead at 0, so the indices do not move.
+                // Cpt_BufCom. A failed read is counted and brings nothing to analyse.
                 bytesRead = recvcp.Read(BUFCOM, Idx_BufCom, Cpt_BufCom);
             }
             catch
             {
                 _cpt_ReadFailed++;
-
+                return;
             }
 
             Idx_BufCom += bytesRead;
@@ -1443,9 +1451,8 @@ namespace DaldeTia
                     else if (var_18 > _MISTAKE_)
                     {
                         Cr = Cr | _DEFP9244_REP; //  0x100;
-                        // A value of 0 means no start has been found yet. This relies on the reply
-                        // never starting at BUFCOM[0].
-                        if (idx_StartRep==0)
+                        // A value of -1 means no start has been found yet.
+                        if (idx_StartRep==-1)
                         {
                             idx_StartRep = Idx_Analyse - 1;
                         }
@@ -1459,7 +1466,7 @@ namespace DaldeTia
                     Idx_Analyse = 0;
                     FL_AllIsDone = true;
                     Cr_Analyse = Cr;
-                    if (idx_StartRep!=0)
+                    if (idx_StartRep!=-1)
                     {
                         int _idx = 0;
 
@@ -1477,9 +1484,14 @@ namespace DaldeTia
                     {
                         Rep_Analyse = string.Empty;
                     }
+                    // The reply, its length and its '!' are handed on as the other analysers do.
+                    NbRecepChar = Math.Min(Rep_Analyse.Length, Reception_BRUT.Length - 1);
+                    Rep_Analyse.CopyTo(0, Reception_BRUT, 0, NbRecepChar);
+                    Reception_BRUT[NbRecepChar] = '\0';
+                    FL_TrameError = (Cr & _DEFP9244_MISTAKE) != 0;
 
 
-                    idx_StartRep = 0;
+                    idx_StartRep = -1;
                     idx_EndRep = 0;
 
                 }
@@ -1543,8 +1555,8 @@ namespace DaldeTia
                 {
                     FIN = true;
                     FL_AllIsDone = true;
-                    // Unlike the other analysers, this one does not reset Idx_Analyse when the
-                    // prompt is found.
+                    // As in the other analysers, the scan restarts at 0 with the buffer.
+                    Idx_Analyse = 0;
                     Reception_BRUT[idx_RepBRUT] = '\0';
                     NbRecepChar = idx_RepBRUT;
                     idx_RepBRUT = 0;
@@ -1989,8 +2001,9 @@ namespace DaldeTia
                     FIN = true;
                     FL_AllIsDone = true;
                     // Idx_Analyse already points past the prompt, so Idx_Analyse - 2 is the
-                    // character just before it.
-                    if (BUFCOM[Idx_Analyse - 2] == _SPACE_)
+                    // character just before it. A reply shorter than eight keeps what it has.
+                    int n = Math.Min(8, Idx_Analyse - 1);
+                    if (n == 0 || BUFCOM[Idx_Analyse - 2] == _SPACE_)
                     {
 
                         Reception_BRUT[0] = '\0';
@@ -1998,15 +2011,15 @@ namespace DaldeTia
                     }
                     else
                     {
-                        // Copies BUFCOM[Idx_Analyse-9 .. Idx_Analyse-1]. With Idx_Analyse = 20,
-                        // that is bytes 11..19, where byte 19 is the prompt. The '\0' at index 8
-                        // then overwrites the prompt, leaving eight characters.
-                        for (int i = 0; i <= (8); i++)
+                        // Copies BUFCOM[Idx_Analyse-1-n .. Idx_Analyse-1]. With Idx_Analyse = 20,
+                        // that is bytes 11..19, where byte 19 is the prompt. The '\0' at index n
+                        // then overwrites the prompt, leaving n characters.
+                        for (int i = 0; i <= (n); i++)
                         {
-                            Reception_BRUT[i] = (char)(BUFCOM[Idx_Analyse - 9 + i]);
+                            Reception_BRUT[i] = (char)(BUFCOM[Idx_Analyse - 1 - n + i]);
                         }
-                        Reception_BRUT[8] = '\0';
-                        NbRecepChar =8 ;
+                        Reception_BRUT[n] = '\0';
+                        NbRecepChar =n ;
                     }
                     Idx_Analyse = 0;
                 }
@@ -2211,8 +2224,8 @@ namespace DaldeTia
 
                                 // Cmde[2] is the character after a two-digit address, as produced
                                 // by Send(int, string). A command shorter than three characters
-                                // cannot be indexed here.
-                                if (_cea.Cmde[2]== 'Q')
+                                // is no 'Q' request.
+                                if (_cea.Cmde.Length > 2 && _cea.Cmde[2]== 'Q')
                                     Etat_Reception = __WAITSTX_;
                                 else
                                     found = true;

@@ -134,21 +134,25 @@ namespace DaldeTia
 
         /// <summary>
         /// Changing the default mode recolours only b_ON. The corner colour follows at the next
-        /// Set.
+        /// Set. Each colour setter releases the brush it replaces.
         /// </summary>
         public bool SetDefaut  { set        {
                                          FL_IsDefaut = value ;
+                                         b_ON.Dispose();
                                          b_ON       = new SolidBrush (FL_IsDefaut ? Color.Red : Color.Chartreuse);
                                      }     }
         public Color On        { set        {
+                                         b_ON.Dispose();
                                          b_ON       = new SolidBrush(value);
                                         corps_.Invalidate();
                                      }     }
         public Color Off       { set        {
+                                         b_OFF.Dispose();
                                          b_OFF      = new SolidBrush(value);
                                          corps_.Invalidate();
                                      }     }
         public Color NotUsed   { set        {
+                                         b_NOT.Dispose();
                                          b_NOT      = new SolidBrush(value);
                                          corps_.BackColor = value;
                                          corps_.Invalidate();
@@ -299,6 +303,11 @@ namespace DaldeTia
 
          public PtrDebug_fn SetDebug  { set { _theDebugPtr  = value; } }
          public  KindOfView Kov       { set { kindofview_   = value; 
+                                             // The paint handler, the body size and its place follow, as
+                                             // they do for a corner click.
+                                             Set_PaintEvent(kindofview_);
+                                             Adapte_Corps(kindofview_);
+                                             if (opencorps_) Move_Corps();
                                             } }
         
          /// <summary>
@@ -320,11 +329,8 @@ namespace DaldeTia
                                              for (int i = 0; i < 32; i++) BitValue[i] = ((dataToView_ & (1 << i)) != 0);
                                              corps_.Invalidate();
                                             // In default mode the corner turns red for any nonzero
-                                            // value and back to Gainsboro for 0.
-                                            if (FL_IsDefaut)
-                                            {
-                                                coin_.BackColor = (dataToView_ == 0)? Color.Gainsboro : Color.Red ;
-                                            }
+                                            // value and back to Gainsboro for 0; out of it, Gainsboro.
+                                            coin_.BackColor = (dataToView_ == 0 || !FL_IsDefaut)? Color.Gainsboro : Color.Red ;
                                         }
                                     } }
 
@@ -499,10 +505,11 @@ namespace DaldeTia
             if (corps_.Visible)
             {
                 var g = e.Graphics;
-                int H = e.ClipRectangle.Height;
+                int H = corps_.Height;
                 int top = 1;
-                // 224 is half of 448 = 32 rows × 14 pixels, so the grid is centred in the clip
-                // rectangle. With H = 453, curseur is 2 and the grid spans y 3..450.
+                // 224 is half of 448 = 32 rows × 14 pixels, so the grid is centred in the body,
+                // whatever part of it is repainted. With H = 453, curseur is 2 and the grid spans
+                // y 3..450.
                 int curseur = H / 2 - 224;
                 // 33 lines bound the 32 rows of 14 pixels.
                 for (int j = 0; j < 33; j++, top += 14)   //  33 = 32 + 1
@@ -528,7 +535,7 @@ namespace DaldeTia
             if (corps_.Visible)
             {
                 var g = e.Graphics;
-                int H = e.ClipRectangle.Height;
+                int H = corps_.Height;
                 int top = 1;
                 int curseur = H / 2 - 224;
                 for (int j = 0; j < 33; j++, top += 14)   //  33 = 32 + 1
@@ -552,7 +559,7 @@ namespace DaldeTia
             if (corps_.Visible)
             {
                 var g = e.Graphics;
-                int H = e.ClipRectangle.Height;
+                int H = corps_.Height;
                 int top = 1;
                 int curseur = H / 2 - 224;
                 for (int j = 0; j < 33; j++, top += 14)   //  33 = 32 + 1

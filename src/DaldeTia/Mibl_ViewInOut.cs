@@ -539,8 +539,8 @@ namespace DaldeTia
         {
             // Graphics comes from CreateGraphics, so everything drawn here is wiped by the next
             // repaint of the picture box; the 250 ms timer keeps redrawing it. The Graphics object
-            // is not disposed here.
-            Graphics myg = pbMIBL.CreateGraphics();
+            // is disposed after each pass.
+            using (Graphics myg = pbMIBL.CreateGraphics())
             // Indicators are drawn over the picture every pass: an ON indicator uses the lime pen
             // or brush, and an OFF indicator is drawn gray or black so it covers the previous ON
             // mark. A plot whose Views entry is 0 is not drawn at all.

@@ -80,6 +80,19 @@ namespace ihm_TELRANEX.Tests
                 Ui.Call(panel, "Bn_send_Click", null, System.EventArgs.Empty);
 
                 Assert.Equal(0x12345678u, Ui.Link(ihm, "R41"));
+
+                // a format typed past the last one wraps to the first
+                var format = Ui.Get<NumericUpDown>(panel, "ud_Format");
+                format.Text = "B";
+                Assert.Equal(1m, format.Value);
+                Assert.Equal("HEXA", Ui.Get<TextBox>(panel, "tb_Format").Text);
+                // from UINT, a new register goes back to hex and waits for its value, locked
+                format.Value = 3;
+                Ui.Get<NumericUpDown>(panel, "ud_registre").Value = 0x42;
+                Assert.False(format.Enabled);
+                Assert.False(Ui.Get<CheckBox>(panel, "ck_AutoScan").Checked);
+                Ui.Pump(3000, () => format.Enabled);
+                Assert.Equal("00000960", Ui.Get<TextBox>(panel, "tb_Hex").Text);
                 rw.View(false);
                 dial.Close();
             }

@@ -70,6 +70,7 @@ namespace ihm_TELRANEX.Tests
         {
             var mibl = Build();
             Assert.False(mibl.IsMe(0x00F40001));
+            Assert.Equal("RERREUR", mibl.GetCmde(MIBL._L.PRODUCT));   // a read the board refuses
             Assert.True(mibl.IsMe(0x00F50002));
         }
     }
@@ -94,6 +95,7 @@ namespace ihm_TELRANEX.Tests
 
             d["O1"] = 0x99;
             Assert.Equal(0x1A2B994Du, d.Value);
+            Assert.Throws<System.ArgumentException>(() => d["Q9"]);   // no such field
         }
 
         [Fact]

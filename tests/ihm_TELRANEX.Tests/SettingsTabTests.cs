@@ -189,6 +189,29 @@ namespace ihm_TELRANEX.Tests
                 var corner = At(ihm, Ui.Get<Control>(strip, "coin_").PointToScreen(new Point(6, 10)));
                 Ui.Call(ihm, "InvokeOnClick", corner, EventArgs.Empty);
                 Assert.Equal(0u, Ui.Link(ihm, "R52"));
+
+                // out of default mode, as Change leaves it, a fault no longer reddens the corner
+                Ui.Link(ihm, "W5200000010");
+                Ui.Pump(3000, () => corner.BackColor == Color.Red);
+                strip.Change("DEFAULT", Ui.Get<string[]>(strip, "Descripteur"), 0x10);
+                Assert.Equal(Color.Gainsboro, corner.BackColor);
+
+                // the host's view kind takes effect, and a part of the body repaints as the whole does
+                strip.Kov = MiViewer32bits.KindOfView.FullVerticalDown;
+                var body = Ui.Get<Label>(strip, "corps_");
+                Assert.Equal(453, body.Height);
+                Func<Rectangle, Bitmap> paint = clip =>
+                {
+                    var bmp = new Bitmap(body.Width, body.Height);
+                    using (var g = Graphics.FromImage(bmp))
+                    {
+                        g.SetClip(clip);
+                        Ui.Call(strip, "FullVD__Corps_Paint", body, new PaintEventArgs(g, clip));
+                    }
+                    return bmp;
+                };
+                Bitmap whole = paint(new Rectangle(Point.Empty, body.Size)), lower = paint(new Rectangle(0, 300, body.Width, 100));
+                Assert.All(Enumerable.Range(300, 100), y => Assert.Equal(whole.GetPixel(5, y), lower.GetPixel(5, y)));
                 ihm.Close();
             }
         }

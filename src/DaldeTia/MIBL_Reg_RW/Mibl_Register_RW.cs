@@ -285,7 +285,7 @@ namespace DaldeTia.MIBL_Reg_RW
             this.ud_Format.Hexadecimal = true;
             this.ud_Format.Location = new System.Drawing.Point(165, 17);
             this.ud_Format.Maximum = new decimal(new int[] {
-            17,
+            __SEUIL_HAUT,
             0,
             0,
             0});
@@ -1591,10 +1591,11 @@ namespace DaldeTia.MIBL_Reg_RW
                 // CheckValue treats this exact text as valid, so waiting for data never shows the
                 // error icon.
                 tb_Hex.Text=". . . . ";
-                ud_Format.Enabled = false;
                 // When the value differs from the current one, this assignment raises
-                // Format_UpDown, which enters BuildVisuel again before the rest of this call runs.
+                // Format_UpDown, which enters BuildVisuel again before the rest of this call runs;
+                // the spinner is locked only after it, so that nested call does not unlock it.
                 ud_Format.Value = whattodo_ ;
+                ud_Format.Enabled = false;
             };
             tb_Format.Text = texte_ ;
             Format =  whattodo_ ;
