@@ -1221,7 +1221,6 @@ namespace DaldeTia
             Etat_Reception = __WAITACK_;
             idx_StartRep = -1;
             ewh_SynchroThread.Reset();
-            if (IsOpen) my_SerialPort.DiscardInBuffer();
             
 
             FL_TrameError = false;
@@ -1327,6 +1326,8 @@ namespace DaldeTia
         {
             try
             {
+                // The bytes still waiting on the port belong to an earlier command.
+                my_SerialPort.DiscardInBuffer();
                 my_SerialPort.Write((string)_data);
             }
             catch

@@ -811,8 +811,9 @@ namespace ihm_TELRANEX
                 // data.
                 FL_EchecLecture = true;
             }
-            else if (_theCea.Error)
+            else if (_theCea.Error || _theCea.ErrorSystem)
             {
+                // A command that could not be sent fails as a refused one does.
                 Comm_ErrorLevel = 32;
                 my_DialView.Insert = _theCea.Cmde + " !";
                 FL_EchecLecture = true;

@@ -54,6 +54,13 @@ namespace ihm_TELRANEX.Tests
                     Assert.False(dial.Send("R07"));
                 }
                 Assert.False(Ui.Get<bool>(ihm, "FL_ComLost"));
+
+                // with the line gone, a command that cannot be written fails, with no earlier value
+                peer.Dispose();
+                Thread.Sleep(200);
+                Assert.True(dial.Send("R08"));
+                string value = null;
+                Assert.True(dial.GetResult(ref value));
                 Ui.Call(ihm, "DialNotify", false);
                 dial.Close();
             }

@@ -75,6 +75,7 @@ namespace ihm_TELRANEX.Tests
 
         public void Dispose()
         {
+            if (Stopping) return;
             Stopping = true;
             close(Slave);
         }
