@@ -1514,7 +1514,8 @@ namespace DaldeTia
         void AnalyseFor_MIBL0505()
         {
             // Everything before the '>' prompt is copied to Reception_BRUT. A '!' anywhere marks
-            // an error, and the prompt itself is not stored.
+            // an error, and the prompt itself is not stored. A value is the last 8 characters, so
+            // a reply of 1 to 7 characters is an error too.
             bool found = false;
             bool FIN = false;
             bool FIN2 = false;
@@ -1561,6 +1562,7 @@ namespace DaldeTia
                     Reception_BRUT[idx_RepBRUT] = '\0';
                     NbRecepChar = idx_RepBRUT;
                     idx_RepBRUT = 0;
+                    if (NbRecepChar > 0 && NbRecepChar < 8) FL_TrameError = true;
 
 
 

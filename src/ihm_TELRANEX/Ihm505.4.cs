@@ -873,17 +873,6 @@ namespace ihm_TELRANEX
                         }
 
                     }
-                    // For 0xF5 the value is the last 8 characters, so a shorter reply is a length
-                    // error.
-                    if (_theCea.ProtocoleByMN == 0xF5 && _theCea.NbRecepChar < 8)
-                    {
-                        Comm_ErrorLevel = 40;
-                        my_DialView.Insert = _theCea.Cmde + " !L";
-                        Comm_Error = true;
-                        FL_EchecLecture = true;
-                        _theCea.FL_ErrorLng = true;
-                        return;
-                    }
                 }
                 //-----------------------
                 // end of check reception  
@@ -904,8 +893,9 @@ namespace ihm_TELRANEX
                     }
                     if (_theCea.ProtocoleByMN == 0xF5)
                     {
-                        // For 0xF5 there is no checksum check. The useful value is always the
-                        // last 8 received characters; a shorter reply was refused above.
+                        // For 0xF5 there is no length or checksum check here. The useful value is
+                        // always the last 8 received characters: the link marks a shorter reply as
+                        // an error, which the branch above takes.
                         _theCea.Rep_Brute = new string(_theCea.Recep, 0, _theCea.NbRecepChar);
                         _theCea.RepUtile = _theCea.Rep_Brute.Substring(_theCea.Rep_Brute.Length - 8, 8);
                         my_Data.Set(_theCea.RepUtile);

@@ -826,11 +826,11 @@ namespace ihm_TELRANEX
                 _cea.Rep_Brute = new string(_cea.Recep, 4, 15);
                 myMIBL.Set(_cea.Rep_Brute.Substring(7, 8));
             }
-            if (_cea.ProtocoleByMN == 245 && _cea.NbRecepChar >= 8)
+            if (_cea.ProtocoleByMN == 245)
             {
                 // Protocol 245 keeps the whole reply as received and passes its final 8
-                // characters. A reply of 1 to 7 characters holds no value and is skipped, as
-                // TheCommReponseWith_cea refuses it.
+                // characters. The link marks a reply of 1 to 7 characters as an error, so it
+                // returns above.
                 _cea.Rep_Brute = new string(_cea.Recep, 0, _cea.NbRecepChar);
                 myMIBL.Set(_cea.Rep_Brute.Substring(_cea.Rep_Brute.Length - 8, 8));
             }

@@ -35,9 +35,9 @@ namespace ihm_TELRANEX.Tests
                 Thread.Sleep(800);
                 Assert.Equal(3u, Ui.Link(ihm, "R03"));
 
-                // fewer than 8 characters hold no register value: a length error
+                // fewer than 8 characters hold no register value: an error
                 peer.Answer = c => "1234>";
-                dial.Send("R04");
+                Assert.True(dial.Send("R04"));
                 Assert.True(Ui.Get<bool>(ihm, "Comm_Error"));
                 Assert.False(Ui.Get<miResData>(ihm, "my_Data").IsValide);
 
