@@ -10,14 +10,9 @@ namespace ihm_TELRANEX
 {
     public partial class Ihm505 : Form
     {
-        /// <summary>
-        /// Designer layout; several sizes and tab indexes reuse named constants rather than
-        /// literals.
-        /// </summary>
         private void InitializeComponent()
         {
             components = new Container();
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(Ihm505));
             lb_SerialNumber = new Label();
             lb_ViewHideDlgPanel = new Label();
             lb_MiblName = new Label();
@@ -398,7 +393,7 @@ namespace ihm_TELRANEX
             tb_PageDriver.Location = new Point(4, 49);
             tb_PageDriver.Name = "tb_PageDriver";
             tb_PageDriver.Padding = new Padding(3);
-            tb_PageDriver.Size = new Size(1888, WM_DEVICECHANGE);
+            tb_PageDriver.Size = new Size(1888, 537);
             tb_PageDriver.TabIndex = 0;
             tb_PageDriver.Text = "TELRANEX";
             //
@@ -451,7 +446,7 @@ namespace ihm_TELRANEX
             label3.Location = new Point(84, 46);
             label3.Name = "label3";
             label3.Size = new Size(214, 25);
-            label3.TabIndex = MinCbxHeight;
+            label3.TabIndex = 21;
             label3.Text = "MIBL0510 selected  :";
             //
             // Txt_DriverSelected
@@ -578,7 +573,7 @@ namespace ihm_TELRANEX
             tb_PageMotor.Location = new Point(4, 49);
             tb_PageMotor.Name = "tb_PageMotor";
             tb_PageMotor.Padding = new Padding(3);
-            tb_PageMotor.Size = new Size(1888, WM_DEVICECHANGE);
+            tb_PageMotor.Size = new Size(1888, 537);
             tb_PageMotor.TabIndex = 1;
             tb_PageMotor.Text = "Motor";
             //
@@ -637,7 +632,7 @@ namespace ihm_TELRANEX
             rb_hsp_nominal.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             rb_hsp_nominal.Location = new Point(196, 6);
             rb_hsp_nominal.Name = "rb_hsp_nominal";
-            rb_hsp_nominal.Size = new Size(__LED_NOTUSED__, 20);
+            rb_hsp_nominal.Size = new Size(99, 20);
             rb_hsp_nominal.TabIndex = 93;
             rb_hsp_nominal.TabStop = true;
             rb_hsp_nominal.Text = "Nominal ( 0 )";
@@ -828,7 +823,7 @@ namespace ihm_TELRANEX
             //
             placeHolder.Location = new Point(507, 223);
             placeHolder.Name = "placeHolder";
-            placeHolder.Size = new Size(11, __DB_is_FILEFAILED__);
+            placeHolder.Size = new Size(11, 13);
             placeHolder.TabIndex = 76;
             placeHolder.Text = "label1";
             placeHolder.Visible = false;
@@ -983,7 +978,7 @@ namespace ihm_TELRANEX
             ud_R.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
             ud_R.Name = "ud_R";
             ud_R.Size = new Size(91, 35);
-            ud_R.TabIndex = __LARGEUR_AxeY__;
+            ud_R.TabIndex = 55;
             ud_R.TextAlign = HorizontalAlignment.Right;
             ud_R.Value = new decimal(new int[] { 1234, 0, 0, 0 });
             //
@@ -1021,7 +1016,7 @@ namespace ihm_TELRANEX
             l_Unite_Jm.Location = new Point(424, 290);
             l_Unite_Jm.Name = "l_Unite_Jm";
             l_Unite_Jm.Size = new Size(84, 25);
-            l_Unite_Jm.TabIndex = __HAUTEUR_AxeX__;
+            l_Unite_Jm.TabIndex = 44;
             l_Unite_Jm.Text = "(g.cm?)";
             //
             // tb_PageControl
@@ -1046,7 +1041,7 @@ namespace ihm_TELRANEX
             tb_PageControl.Location = new Point(4, 49);
             tb_PageControl.Name = "tb_PageControl";
             tb_PageControl.RightToLeft = RightToLeft.No;
-            tb_PageControl.Size = new Size(1888, WM_DEVICECHANGE);
+            tb_PageControl.Size = new Size(1888, 537);
             tb_PageControl.TabIndex = 2;
             tb_PageControl.Text = "Settings";
             //
@@ -1058,7 +1053,7 @@ namespace ihm_TELRANEX
             p_Enable.Cursor = Cursors.Hand;
             p_Enable.Location = new Point(30, 500);
             p_Enable.Name = "p_Enable";
-            p_Enable.Size = new Size(266, __HAUTEUR_AxeX__);
+            p_Enable.Size = new Size(266, 44);
             p_Enable.TabIndex = 83;
             p_Enable.Click += new EventHandler(EnableOnOff_Click);
             //
@@ -1127,7 +1122,7 @@ namespace ihm_TELRANEX
             p_InfoControle.Font = new Font("Microsoft Sans Serif", 15.75f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
             p_InfoControle.Location = new Point(430, 7);
             p_InfoControle.Name = "p_InfoControle";
-            p_InfoControle.Size = new Size(326, __DB_is_FILEFAILED__);
+            p_InfoControle.Size = new Size(326, 13);
             p_InfoControle.TabIndex = 90;
             p_InfoControle.Visible = false;
             //
@@ -1331,7 +1326,7 @@ namespace ihm_TELRANEX
             p_AllSuivi.Dock = DockStyle.Right;
             p_AllSuivi.Location = new Point(1673, 0);
             p_AllSuivi.Name = "p_AllSuivi";
-            p_AllSuivi.Size = new Size(215, WM_DEVICECHANGE);
+            p_AllSuivi.Size = new Size(215, 537);
             p_AllSuivi.TabIndex = 91;
             //
             // p_ViewPositionSpeed
@@ -1350,7 +1345,7 @@ namespace ihm_TELRANEX
             p_MotorSpeed.Controls.Add(l_Vitesse_ChgUnit);
             p_MotorSpeed.Controls.Add(lb_Vitesse);
             p_MotorSpeed.Controls.Add(Vitesse);
-            p_MotorSpeed.Location = new Point(__DB_is_FILE__, 14);
+            p_MotorSpeed.Location = new Point(12, 14);
             p_MotorSpeed.Name = "p_MotorSpeed";
             p_MotorSpeed.Size = new Size(156, 51);
             p_MotorSpeed.TabIndex = 90;
@@ -1498,7 +1493,7 @@ namespace ihm_TELRANEX
             lb_Vcc.ImageAlign = ContentAlignment.MiddleLeft;
             lb_Vcc.Location = new Point(0, 0);
             lb_Vcc.Name = "lb_Vcc";
-            lb_Vcc.Size = new Size(__LARGEUR_AxeY__, 31);
+            lb_Vcc.Size = new Size(55, 31);
             lb_Vcc.TabIndex = 88;
             lb_Vcc.Text = "Vpwr";
             lb_Vcc.TextAlign = ContentAlignment.MiddleRight;
@@ -1538,7 +1533,7 @@ namespace ihm_TELRANEX
             lb_Imot.ImageAlign = ContentAlignment.MiddleLeft;
             lb_Imot.Location = new Point(0, 0);
             lb_Imot.Name = "lb_Imot";
-            lb_Imot.Size = new Size(__LARGEUR_AxeY__, 31);
+            lb_Imot.Size = new Size(55, 31);
             lb_Imot.TabIndex = 88;
             lb_Imot.Text = "Imot";
             lb_Imot.TextAlign = ContentAlignment.MiddleLeft;
@@ -1562,10 +1557,10 @@ namespace ihm_TELRANEX
             p_AnaIn.BorderStyle = BorderStyle.FixedSingle;
             p_AnaIn.Controls.Add(l_TitreANA_IN);
             p_AnaIn.Controls.Add(l_AffANA_IN);
-            p_AnaIn.Location = new Point(__DB_is_FILEFAILED__, 280);
+            p_AnaIn.Location = new Point(13, 280);
             p_AnaIn.Name = "p_AnaIn";
             p_AnaIn.Size = new Size(153, 33);
-            p_AnaIn.TabIndex = __LED_NOTUSED__;
+            p_AnaIn.TabIndex = 99;
             p_AnaIn.Click += new EventHandler(p_InOut_Click);
             //
             // l_TitreANA_IN
@@ -1602,7 +1597,7 @@ namespace ihm_TELRANEX
             p_Direction.BorderStyle = BorderStyle.FixedSingle;
             p_Direction.Controls.Add(l_TitreDIR_CMD);
             p_Direction.Controls.Add(l_AfficheurDIR_CMD);
-            p_Direction.Location = new Point(__DB_is_FILEFAILED__, 246);
+            p_Direction.Location = new Point(13, 246);
             p_Direction.Name = "p_Direction";
             p_Direction.Size = new Size(153, 33);
             p_Direction.TabIndex = 98;
@@ -1629,7 +1624,7 @@ namespace ihm_TELRANEX
             l_AfficheurDIR_CMD.ForeColor = Color.DarkGray;
             l_AfficheurDIR_CMD.Location = new Point(107, 0);
             l_AfficheurDIR_CMD.Name = "l_AfficheurDIR_CMD";
-            l_AfficheurDIR_CMD.Size = new Size(__HAUTEUR_AxeX__, 31);
+            l_AfficheurDIR_CMD.Size = new Size(44, 31);
             l_AfficheurDIR_CMD.TabIndex = 83;
             l_AfficheurDIR_CMD.Text = "OFF";
             l_AfficheurDIR_CMD.TextAlign = ContentAlignment.MiddleCenter;
@@ -1656,7 +1651,7 @@ namespace ihm_TELRANEX
             lb_vmot.ImageAlign = ContentAlignment.MiddleLeft;
             lb_vmot.Location = new Point(0, 0);
             lb_vmot.Name = "lb_vmot";
-            lb_vmot.Size = new Size(__LARGEUR_AxeY__, 31);
+            lb_vmot.Size = new Size(55, 31);
             lb_vmot.TabIndex = 88;
             lb_vmot.Text = "Vmot";
             lb_vmot.TextAlign = ContentAlignment.MiddleLeft;
@@ -1708,7 +1703,7 @@ namespace ihm_TELRANEX
             label32.ForeColor = Color.Black;
             label32.Location = new Point(107, 0);
             label32.Name = "label32";
-            label32.Size = new Size(__HAUTEUR_AxeX__, 31);
+            label32.Size = new Size(44, 31);
             label32.TabIndex = 83;
             label32.Text = "OFF";
             label32.TextAlign = ContentAlignment.MiddleCenter;
@@ -1748,7 +1743,7 @@ namespace ihm_TELRANEX
             label14.ForeColor = Color.Black;
             label14.Location = new Point(107, 0);
             label14.Name = "label14";
-            label14.Size = new Size(__HAUTEUR_AxeX__, 31);
+            label14.Size = new Size(44, 31);
             label14.TabIndex = 83;
             label14.Text = "OFF";
             label14.TextAlign = ContentAlignment.MiddleCenter;
@@ -1788,7 +1783,7 @@ namespace ihm_TELRANEX
             label16.ForeColor = Color.Black;
             label16.Location = new Point(107, 0);
             label16.Name = "label16";
-            label16.Size = new Size(__HAUTEUR_AxeX__, 31);
+            label16.Size = new Size(44, 31);
             label16.TabIndex = 83;
             label16.Text = "ON";
             label16.TextAlign = ContentAlignment.MiddleCenter;
@@ -1864,7 +1859,7 @@ namespace ihm_TELRANEX
             textBox2.MaxLength = 3;
             textBox2.Name = "textBox2";
             textBox2.ReadOnly = true;
-            textBox2.Size = new Size(101, __HAUTEUR_AxeX__);
+            textBox2.Size = new Size(101, 44);
             textBox2.TabIndex = 108;
             textBox2.Tag = "tbVa";
             textBox2.Text = "-4,99";
@@ -1880,7 +1875,7 @@ namespace ihm_TELRANEX
             bn_ReglageOffset.FlatAppearance.MouseOverBackColor = Color.FromArgb(128, 255, 128);
             bn_ReglageOffset.FlatStyle = FlatStyle.Flat;
             bn_ReglageOffset.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
-            bn_ReglageOffset.Location = new Point(MinCbxHeight, 38);
+            bn_ReglageOffset.Location = new Point(21, 38);
             bn_ReglageOffset.Name = "bn_ReglageOffset";
             bn_ReglageOffset.Size = new Size(222, 43);
             bn_ReglageOffset.TabIndex = 107;
@@ -1911,7 +1906,7 @@ namespace ihm_TELRANEX
             l_Dig_Abs_Sig.Location = new Point(0, -1);
             l_Dig_Abs_Sig.Name = "l_Dig_Abs_Sig";
             l_Dig_Abs_Sig.Size = new Size(266, 35);
-            l_Dig_Abs_Sig.TabIndex = __DB_is_FILEFAILED__;
+            l_Dig_Abs_Sig.TabIndex = 13;
             l_Dig_Abs_Sig.Tag = "lbTT";
             l_Dig_Abs_Sig.Text = "analogique";
             l_Dig_Abs_Sig.TextAlign = ContentAlignment.TopCenter;
@@ -1923,7 +1918,7 @@ namespace ihm_TELRANEX
             label9.Location = new Point(161, 265);
             label9.Name = "label9";
             label9.Size = new Size(82, 10);
-            label9.TabIndex = __DB_is_FILE__;
+            label9.TabIndex = 12;
             label9.Tag = "lbCb";
             label9.Text = "label9";
             //
@@ -2063,7 +2058,7 @@ namespace ihm_TELRANEX
             ph_DefautViewver.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             ph_DefautViewver.Location = new Point(8, 6);
             ph_DefautViewver.Name = "ph_DefautViewver";
-            ph_DefautViewver.Size = new Size(__LARGEUR_AxeY__, 11);
+            ph_DefautViewver.Size = new Size(55, 11);
             ph_DefautViewver.TabIndex = 87;
             ph_DefautViewver.Text = "def_view";
             //
@@ -2462,8 +2457,8 @@ namespace ihm_TELRANEX
             my_image.Images.SetKeyName(9, "led_verteFG.bmp");
             my_image.Images.SetKeyName(10, "led_jauneFG.bmp");
             my_image.Images.SetKeyName(11, "led_rougeFG.bmp");
-            my_image.Images.SetKeyName(__DB_is_FILE__, "led_bleueFG.bmp");
-            my_image.Images.SetKeyName(__DB_is_FILEFAILED__, "led_noireFG.bmp");
+            my_image.Images.SetKeyName(12, "led_bleueFG.bmp");
+            my_image.Images.SetKeyName(13, "led_noireFG.bmp");
             my_image.Images.SetKeyName(14, "led_rougepaleFG.bmp");
             my_image.Images.SetKeyName(15, "led_vertpaleFG.bmp");
             //
@@ -2519,7 +2514,7 @@ namespace ihm_TELRANEX
             label1.Location = new Point(661, 214);
             label1.Name = "label1";
             label1.Size = new Size(0, 16);
-            label1.TabIndex = MinCbxHeight;
+            label1.TabIndex = 21;
             //
             // p_FrameGraphe
             //
@@ -2582,7 +2577,7 @@ namespace ihm_TELRANEX
             bn_Ro_Quit.ForeColor = SystemColors.WindowText;
             bn_Ro_Quit.Location = new Point(4, 362);
             bn_Ro_Quit.Name = "bn_Ro_Quit";
-            bn_Ro_Quit.Size = new Size(__LED_NOTUSED__, 40);
+            bn_Ro_Quit.Size = new Size(99, 40);
             bn_Ro_Quit.TabIndex = 14;
             bn_Ro_Quit.Text = "Exit";
             bn_Ro_Quit.UseVisualStyleBackColor = false;
@@ -2719,7 +2714,7 @@ namespace ihm_TELRANEX
             bn_Ro_Setting.ForeColor = SystemColors.WindowText;
             bn_Ro_Setting.Location = new Point(4, 316);
             bn_Ro_Setting.Name = "bn_Ro_Setting";
-            bn_Ro_Setting.Size = new Size(__LED_NOTUSED__, 40);
+            bn_Ro_Setting.Size = new Size(99, 40);
             bn_Ro_Setting.TabIndex = 0;
             bn_Ro_Setting.Text = "Apply";
             bn_Ro_Setting.UseVisualStyleBackColor = false;
@@ -2892,9 +2887,9 @@ namespace ihm_TELRANEX
             //
             label43.AutoSize = true;
             label43.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
-            label43.Location = new Point(4, __DB_is_FILE__);
+            label43.Location = new Point(4, 12);
             label43.Name = "label43";
-            label43.Size = new Size(__LED_NOTUSED__, 16);
+            label43.Size = new Size(99, 16);
             label43.TabIndex = 25;
             label43.Text = "MIBL setting :";
             label43.TextAlign = ContentAlignment.MiddleCenter;
@@ -2917,7 +2912,7 @@ namespace ihm_TELRANEX
             lro_hex.BackColor = Color.Silver;
             lro_hex.Font = new Font("Consolas", 9.75f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
             lro_hex.ForeColor = Color.DimGray;
-            lro_hex.Location = new Point(271, __DB_is_FILEFAILED__);
+            lro_hex.Location = new Point(271, 13);
             lro_hex.Name = "lro_hex";
             lro_hex.Size = new Size(35, 15);
             lro_hex.TabIndex = 6;
@@ -2980,7 +2975,7 @@ namespace ihm_TELRANEX
             p_Check.Name = "p_Check";
             p_Check.Padding = new Padding(2);
             p_Check.Size = new Size(450, 35);
-            p_Check.TabIndex = MinCbxHeight;
+            p_Check.TabIndex = 21;
             //
             // p_suivi
             //
