@@ -1227,38 +1227,38 @@ namespace ihm_TELRANEX
 			Debug("S0_mibl " + S0_mibl);
 			Debug("S1_mibl " + S1_mibl);
 			// Kp is half the difference of the two register values. With I0=120 and I1=-80, Kp =
-			// 100. If I0 equals I1, Kp is 0 and check 257 stops the sequence before any division
-			// by it.
+			// 100. If I0 equals I1, Kp is 0 and check __REF_Check_KPihm__ stops the sequence before
+			// any division by it.
 			Kp_I_ihm = (float)(I0_ihm - I1_ihm) / 2f;
 			Kp_S_ihm = (float)(S0_ihm - S1_ihm) / 2f;
 			// The checks run in a fixed order. Each one guards the divisions that follow it:
 			// nonzero Kp guards Ki/Kp, and nonzero ihm values guard the C1..C4 ratios. Moving a
 			// step ahead of its check would let infinite or NaN values reach the display.
-			if (!Check(257, 17493))
+			if (!Check(__REF_Check_KPihm__, __FORREFRESH__))
 			{
 				return;
 			}
 			Display_Kp_Gauche();
 			Kp_I_mibl = (float)(I0_mibl - I1_mibl) / 2f;
 			Kp_S_mibl = (float)(S0_mibl - S1_mibl) / 2f;
-			if (!Check(258, 17493))
+			if (!Check(__REF_Check_KPmibl__, __FORREFRESH__))
 			{
 				return;
 			}
 			Display_Kp_Droite();
 			// Ki/Kp = 2(I0+I1)/(I0-I1). With I0=120 and I1=-80 this gives 2*40/200 = 0.4, shown as
-			// "40.000%". This divides by 2*Kp, so it is computed only after check 257 has proven
-			// Kp nonzero.
+			// "40.000%". This divides by 2*Kp, so it is computed only after check __REF_Check_KPihm__
+			// has proven Kp nonzero.
 			KisurKp_I_ihm = 2f * (float)(I0_ihm + I1_ihm) / (float)(I0_ihm - I1_ihm);
 			KisurKp_S_ihm = 2f * (float)(S0_ihm + S1_ihm) / (float)(S0_ihm - S1_ihm);
-			if (!Check(259, 17493))
+			if (!Check(__REF_Check_KQihm__, __FORREFRESH__))
 			{
 				return;
 			}
 			Display_Kq_Gauche();
 			KisurKp_I_mibl = 2f * (float)(I0_mibl + I1_mibl) / (float)(I0_mibl - I1_mibl);
 			KisurKp_S_mibl = 2f * (float)(S0_mibl + S1_mibl) / (float)(S0_mibl - S1_mibl);
-			if (!Check(260, 17493))
+			if (!Check(__REF_Check_KQmibl__, __FORREFRESH__))
 			{
 				return;
 			}
@@ -1267,7 +1267,7 @@ namespace ihm_TELRANEX
 			C2 = KisurKp_I_mibl / KisurKp_I_ihm;
 			C3 = Kp_S_mibl / Kp_S_ihm;
 			C4 = KisurKp_S_mibl / KisurKp_S_ihm;
-			if (Check(261, 17493))
+			if (Check(__REF_Check_C1aC4__, __FORREFRESH__))
 			{
 				Display_Coefficients();
 				Apply_Autorised();
@@ -1295,14 +1295,14 @@ namespace ihm_TELRANEX
 			// show what will really be sent, not what was requested.
 			Kp_I_mibl = (float)(I0_r38 - I1_r39) / 2f;
 			Kp_S_mibl = (float)(S0_r3A - S1_r3B) / 2f;
-			if (!Check(513, 21828))
+			if (!Check(__APP_Check_KP__, __FORAPPLY__))
 			{
 				return;
 			}
 			Display_Kp_Droite();
 			KisurKp_I_mibl = 2f * (float)(I0_r38 + I1_r39) / (float)(I0_r38 - I1_r39);
 			KisurKp_S_mibl = 2f * (float)(S0_r3A + S1_r3B) / (float)(S0_r3A - S1_r3B);
-			if (!Check(515, 21828))
+			if (!Check(__APP_Check_KQ__, __FORAPPLY__))
 			{
 				return;
 			}
@@ -1311,7 +1311,7 @@ namespace ihm_TELRANEX
 			C2 = KisurKp_I_mibl / KisurKp_I_ihm;
 			C3 = Kp_S_mibl / Kp_S_ihm;
 			C4 = KisurKp_S_mibl / KisurKp_S_ihm;
-			if (Check(517, 21828))
+			if (Check(__APP_Check_C1aC4__, __FORAPPLY__))
 			{
 				Display_Coefficients();
 				// The drive is notified only when every recomputed value passed its check.
@@ -1460,31 +1460,31 @@ namespace ihm_TELRANEX
 			bool result = true;
 			switch (_whatToCheck)
 			{
-			case 257:
+			case __REF_Check_KPihm__:
 				if (Kp_I_ihm == 0f || Kp_S_ihm == 0f)
 				{
 					result = false;
 				}
 				break;
-			case 258:
+			case __REF_Check_KPmibl__:
 				if (Kp_I_mibl == 0f || Kp_S_mibl == 0f)
 				{
 					result = false;
 				}
 				break;
-			case 259:
+			case __REF_Check_KQihm__:
 				if (KisurKp_I_ihm == 0f || KisurKp_S_ihm == 0f)
 				{
 					result = false;
 				}
 				break;
-			case 260:
+			case __REF_Check_KQmibl__:
 				if (KisurKp_I_mibl == 0f || KisurKp_S_mibl == 0f)
 				{
 					result = false;
 				}
 				break;
-			case 261:
+			case __REF_Check_C1aC4__:
 				// The 0.01..100 window matches the range of the up-down controls: a Minimum of
 				// 0.01 and the default Maximum of 100. Display_Coefficients would throw on a value
 				// outside it. NaN fails every comparison and is rejected here, before the decimal
@@ -1498,19 +1498,19 @@ namespace ihm_TELRANEX
 					result = false;
 				}
 				break;
-			case 513:
+			case __APP_Check_KP__:
 				if (Kp_I_mibl == 0f || Kp_S_mibl == 0f)
 				{
 					result = false;
 				}
 				break;
-			case 515:
+			case __APP_Check_KQ__:
 				if (KisurKp_I_mibl == 0f || KisurKp_S_mibl == 0f)
 				{
 					result = false;
 				}
 				break;
-			case 517:
+			case __APP_Check_C1aC4__:
 				if (C1 >= 0.01 && C2 >= 0.01 && C3 >= 0.01 && C4 >= 0.01 && C1 <= 100.0 && C2 <= 100.0 && C3 <= 100.0 && C4 <= 100.0)
 				{
 					result = true;
@@ -1523,43 +1523,43 @@ namespace ihm_TELRANEX
 			}
 			if (!result)
 			{
-				// Read-time failures (17493) are shown in red and ask for reprogramming or a
-				// factory reset. Failures after Apply (21828) are shown in orange and reveal the
-				// Refresh button, which reloads the drive's values.
+				// Read-time failures (__FORREFRESH__) are shown in red and ask for reprogramming or
+				// a factory reset. Failures after Apply (__FORAPPLY__) are shown in orange and reveal
+				// the Refresh button, which reloads the drive's values.
 				switch (_about)
 				{
-				case 17493:
+				case __FORREFRESH__:
 					p_Warming.BackColor = Color.Red;
 					l_consigne.Text = "une reprogammation moteur ou un reset Usine est nécessaire ";
 					switch (_whatToCheck)
 					{
-					case 257:
+					case __REF_Check_KPihm__:
 						l_warning.Text = " défaut sur les Kp ihm ";
 						break;
-					case 258:
+					case __REF_Check_KPmibl__:
 						l_warning.Text = " défaut sur les Kp mibl ";
 						break;
-					case 259:
+					case __REF_Check_KQihm__:
 						l_warning.Text = " défaut sur les Kq ihm ";
 						break;
-					case 260:
+					case __REF_Check_KQmibl__:
 						l_warning.Text = " défaut sur les Kq mibl ";
 						break;
-					case 261:
+					case __REF_Check_C1aC4__:
 						l_warning.Text = " défaut sur les C1..C4 ";
 						break;
 					}
 					p_Warming.Visible = true;
 					break;
-				case 21828:
+				case __FORAPPLY__:
 					p_Warming.BackColor = Color.Orange;
 					l_consigne.Text = "le 'REFRESH' est nécessaire pour recharger les dernières valeurs stables";
 					bn_Refresh.Visible = true;
 					switch (_whatToCheck)
 					{
-					case 513:
-					case 515:
-					case 517:
+					case __APP_Check_KP__:
+					case __APP_Check_KQ__:
+					case __APP_Check_C1aC4__:
 						l_warning.Text = " Valeurs calculées au-delà des limites de fonctionnement ";
 						break;
 					}
