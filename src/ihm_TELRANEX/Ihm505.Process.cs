@@ -106,15 +106,15 @@ namespace ihm_TELRANEX
 
         private void RadioButton1_Click(object sender, EventArgs e)
         {
-            Need_BuildOrReBuild_PanelCtrl(0);
+            Need_BuildOrReBuild_PanelCtrl(__COMMANDE_EN_TENSION__);
         }
         private void RadioButton2_Click(object sender, EventArgs e)
         {
-            Need_BuildOrReBuild_PanelCtrl(1);
+            Need_BuildOrReBuild_PanelCtrl(__REGULATION_COURANT__);
         }
         private void RadioButton3_Click(object sender, EventArgs e)
         {
-            Need_BuildOrReBuild_PanelCtrl(2);
+            Need_BuildOrReBuild_PanelCtrl(__REGULATION_VITESSE__);
         }
 
         private void Bn_ModeApply(object sender, EventArgs e)
@@ -238,7 +238,7 @@ namespace ihm_TELRANEX
         // - First update for 1.5: view/hide Dialog View pannel
         private void ViewHideDlgPanel_Click(object sender, EventArgs e)
         {
-            Call(((Label)sender).Tag.Equals(3) ? _Action_._DialogView : _Action_._DialogHide);
+            Call(((Label)sender).Tag.Equals(_VIEW_) ? _Action_._DialogView : _Action_._DialogHide);
         }
 
         // evenement venant de l'IHM, du tableau de controle 
@@ -480,7 +480,7 @@ namespace ihm_TELRANEX
                         Visual(Ihm505._VisuelAction_._SelectDone);
 
                         // on affiche le message d'attente du relevé des parametres
-                        Visual(Ihm505._VisuelAction_._ShowPanelInfo, 2);
+                        Visual(Ihm505._VisuelAction_._ShowPanelInfo, _READTELRANEX_);
 
                         // security of identification: here is another modification
                         this.myMIBL.WhereIam();
@@ -494,7 +494,7 @@ namespace ihm_TELRANEX
                     else
                     {
                         this.Debug("échec Dial.Open sur " + theSelectedPort);
-                        Visual(Ihm505._VisuelAction_._ShowPanelInfo, 3);
+                        Visual(Ihm505._VisuelAction_._ShowPanelInfo, _ALEALIGNEUSB_);
                     }
 
                     break;
@@ -518,7 +518,7 @@ namespace ihm_TELRANEX
                     // le cable de com qui trahit l'usager regulierement !!! RARE CAS de ce produit
                     if (FL_ComLost)
                     {
-                        Visual(_VisuelAction_._ConfirmWarningView, 6);
+                        Visual(_VisuelAction_._ConfirmWarningView, _LOSTCOM_);
                         this.ActionTodo = _Action_._Nothing;
                         this.FL_SuiviAutorise = false;
                         break;
@@ -854,11 +854,10 @@ namespace ihm_TELRANEX
                         int ch19 = _theCea.Recep[19];
                         int ch20 = _theCea.Recep[20];
                         // Recep[19] and Recep[20] carry the received checksum as two hex digits,
-                        // high digit first. Digits convert by subtracting '0', and anything above
-                        // '9' is offset by __LARGEUR_AxeY__. "3F" gives 3*16 + 15 = 63 only if
-                        // that constant turns 'F' into 15.
-                        ch19 = ((ch19 <= '9') ? (ch19 - '0') : ((ch19 - __LARGEUR_AxeY__)));
-                        ch20 = ((ch20 <= '9') ? (ch20 - '0') : ((ch20 - __LARGEUR_AxeY__)));
+                        // high digit first. Digits convert by subtracting '0', and the capital
+                        // letters above '9' by subtracting 'A' - 10, so "3F" gives 3*16 + 15 = 63.
+                        ch19 = ((ch19 <= '9') ? (ch19 - '0') : ((ch19 - ('A' - 10))));
+                        ch20 = ((ch20 <= '9') ? (ch20 - '0') : ((ch20 - ('A' - 10))));
                         chkreceived = ((ch19) * 16 + ch20);
                         if (Chk != chkreceived)
                         {
@@ -979,7 +978,7 @@ namespace ihm_TELRANEX
 
             Visual(Ihm505._VisuelAction_._StartFindDriver);
             Timer_Scan.Interval = 100;
-            ScanState = -1;
+            ScanState = __SCAN_INITIAL__;
             Scan_AskForStop = false;
             this.Timer_Scan.Start();
 
@@ -1000,30 +999,30 @@ namespace ihm_TELRANEX
 
             switch (ScanState)
             {
-                case -1:
+                case __SCAN_INITIAL__:
                     // first passage a preparer pour une future boucle
                     Timer_Scan.Interval = 100;
                     this.lb_SerialNumber.Text = "no driver founded";
-                    SetMoteurLed(3);
-                    SetControlLed(3);
-                    ScanState = 0;
+                    SetMoteurLed(__LED_ROUGE__);
+                    SetControlLed(__LED_ROUGE__);
+                    ScanState = __SCAN_START__;
                     FL_IsCOM_Selected = false;
                     // ici, le lbelDecode est écrit comme zone information sur l'etat du scan
                     this.label_ScanInfo.Text = "Search for communication port ";
                     break;
                 // ===============================================================
-                case 0:
+                case __SCAN_START__:
                     // lets say the MIBL is the only trusted labels
-                    this.SetDriverLed(3);
+                    this.SetDriverLed(__LED_ROUGE__);
                     this.lb_Select.Items.Clear();
                     ItemSelected = false;
                     ScanPortMIBL = string.Empty;
 
-                    ScanState = 1;
+                    ScanState = __SCAN_FINDPORTLIST__;
 
                     break;
                 // ===============================================================
-                case 1:
+                case __SCAN_FINDPORTLIST__:
 
                     // this memory is used by the scan, each status information is added with
                     // the port chain
@@ -1033,28 +1032,28 @@ namespace ihm_TELRANEX
                     {
                         ScanStep = 0;
                         ScanMax = theComPortListe.Length;
-                        ScanState = 2;
+                        ScanState = __SCAN_CHECKTHELIST__;
                         Visual(_VisuelAction_._Scan_PortFound);
                         this.label_ScanInfo.Text = "There is at least one communication port";
                     }
                     else
                     {
                         // in dev, we decide to reloop
-                        ScanState = 0;
+                        ScanState = __SCAN_START__;
                         this.label_ScanInfo.Text = "no communication port !\r\n  Check \r\n         ==> internet access if 1st installation\r\n         ==> admin privilege " ;
                     }
 
                     break;
                 // ===============================================================
-                case 2:
+                case __SCAN_CHECKTHELIST__:
                     ScanPortMIBL = string.Empty;
-                    ScanState = 3;
+                    ScanState = __SCAN_CHECKDIAL__;
                     break;
                 // ===============================================================
-                case 3:
+                case __SCAN_CHECKDIAL__:
 
                     // One port is probed per tick so the form stays responsive between probes.
-                    // State 4 is reached when all ScanMax ports have been tried.
+                    // __SCAN_ALLISDONE__ is reached when all ScanMax ports have been tried.
                     ScanPort = theComPortListe[ScanStep++];
                     bool theResult = CheckDial(ScanPort);
                     Application.DoEvents();
@@ -1084,16 +1083,16 @@ namespace ihm_TELRANEX
                         Visual(_VisuelAction_._ScanStep);
                     }
 
-                    if (ScanStep == ScanMax) ScanState = 4;
+                    if (ScanStep == ScanMax) ScanState = __SCAN_ALLISDONE__;
                     break;
 
                 // ===============================================================
-                case 4:
-                    // If no drive was found, the scan restarts from -1 indefinitely until a stop
+                case __SCAN_ALLISDONE__:
+                    // If no drive was found, the scan restarts from __SCAN_INITIAL__ indefinitely until a stop
                     // is requested.
                     if (!FL_ViewNewSCan)
                     {
-                        ScanState = -1;
+                        ScanState = __SCAN_INITIAL__;
                     }
                     else
                     {
@@ -1104,7 +1103,7 @@ namespace ihm_TELRANEX
                     }
                     break;
                 // ===============================================================
-                case 5:
+                case __SCAN_INTERRUPT__:
                     break;
             }
             // ===============================================================
@@ -1205,8 +1204,8 @@ namespace ihm_TELRANEX
 
         private int Create_MotorDB()
         {
-            // The return codes are __DB_is_FILE__ for a file next to the exe, 10 or 11 for the
-            // embedded resource (11 means it failed), and __DB_is_FILEFAILED__ for a bad file. A
+            // The return codes are __DB_is_FILE__ for a file next to the exe, __DB_is_APP__ or
+            // __DB_is_APPFAILED__ for the embedded resource, and __DB_is_FILEFAILED__ for a bad file. A
             // missing table or column maps to the failure code of the source used.
             int result = __DB_is_FILE__;
             bool fl_failed = false;
@@ -1220,7 +1219,7 @@ namespace ihm_TELRANEX
 
             if (!System.IO.File.Exists(DbInfo))
             {
-                result = 10;
+                result = __DB_is_APP__;
                 // il faut prendre le fichier ressource
                 this.Debug(" le fichier catalogue moteur n'existe pas dans le repertoire attendu");
                 // ce pathname peut etre obtenu via la fonction GetIEnumerator
@@ -1236,7 +1235,7 @@ namespace ihm_TELRANEX
                 catch
                 {
                     fl_failed = true;
-                    result = 11;
+                    result = __DB_is_APPFAILED__;
                 }
                 xmlFile?.Dispose();
             }
@@ -1269,14 +1268,14 @@ namespace ihm_TELRANEX
                     this.Debug("Table non présente dans le fichier XML !!!");
                     // A missing table or column reuses the failure code of the source that was
                     // read.
-                    return ((result == 10) ? 11 : __DB_is_FILEFAILED__);        // chiffre n'ayant aucun sens
+                    return ((result == __DB_is_APP__) ? __DB_is_APPFAILED__ : __DB_is_FILEFAILED__);        // chiffre n'ayant aucun sens
                 }
 
                 col = table.Columns[DESIGNATION];
                 if (col == null)
                 {
                     this.Debug(" Ce fichier n'est pas conforme au modéle attendu ... ???");
-                    return ((result == 10) ? 11 : __DB_is_FILEFAILED__);        // chiffre n'ayant aucun sens
+                    return ((result == __DB_is_APP__) ? __DB_is_APPFAILED__ : __DB_is_FILEFAILED__);        // chiffre n'ayant aucun sens
         }
 
                 foreach (DataRow dbr in table.Rows)

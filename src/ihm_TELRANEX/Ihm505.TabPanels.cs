@@ -12,13 +12,13 @@ namespace ihm_TELRANEX
 			// attention à l'ordre des if...
 			// si le premier if suivant était après les 2 autres, 
 			// lors de l'acces a l'onglet Setting, la fonction interdira les directions lecture et ecriture
-			if (!FL_ViewTabControl) { if (e.TabPageIndex == 2) { FL_ViewTabControl = true; } }
+			if (!FL_ViewTabControl) { if (e.TabPageIndex == __TABCTRL_IS_CONTROL__) { FL_ViewTabControl = true; } }
 
 			// The driver search restarts on a return to the Driver tab only once Settings has been
 			// visited at least once.
-			if (e.TabPageIndex == 0) { if (FL_ViewTabControl) { DriverSearch_StartAgain(); } }
+			if (e.TabPageIndex == __TABCTRL_IS_DRIVER__) { if (FL_ViewTabControl) { DriverSearch_StartAgain(); } }
 
-			if (e.TabPageIndex == 1)
+			if (e.TabPageIndex == __TABCTRL_IS_MOTEUR__)
 			{
 				cb_motor.Enabled = false; Set_PanelParamMotor();
 				// #42 retour Display_HSP ici, Afficher le hsp lors de l'acces a l'onglet moteur
@@ -27,7 +27,7 @@ namespace ihm_TELRANEX
 			}
 			// Because of the "||", this block runs on every Selected action whatever the tab, not
 			// only for Settings, so the mode limits follow cb_motor each time a tab is shown.
-			if ((e.TabPageIndex == 2) || (e.Action == TabControlAction.Selected))
+			if ((e.TabPageIndex == __TABCTRL_IS_CONTROL__) || (e.Action == TabControlAction.Selected))
 			{
 				// Index 0 is "Factory Settings": only voltage control is allowed later
 				// (Need_BuildOrReBuild_PanelCtrl refuses modes 1 and 2) and the PID panel is
@@ -83,9 +83,9 @@ namespace ihm_TELRANEX
 		{
 			switch (e.Index)
 			{
-				case 0: DrawCtrlItem("Driver", e, led_driver, 0); break;
-				case 1: DrawCtrlItem("Motor", e, led_moteur, 1); break;
-				case 2: DrawCtrlItem("Settings", e, led_control, 2); break;
+				case __TABCTRL_IS_DRIVER__: DrawCtrlItem("Driver", e, led_driver, 0); break;
+				case __TABCTRL_IS_MOTEUR__: DrawCtrlItem("Motor", e, led_moteur, 1); break;
+				case __TABCTRL_IS_CONTROL__: DrawCtrlItem("Settings", e, led_control, 2); break;
 			}
 		}
 
@@ -93,11 +93,11 @@ namespace ihm_TELRANEX
 		{
 			// Leaving the Motor tab with an unvalidated motor choice asks the user; refusing
 			// cancels the tab change and keeps the user on the Motor tab.
-			if (e.TabPageIndex == 1) { if (FL_NeedValidation) { bool ret; Call(_Action_._NeedValidation_UserChoice_, out ret); if (ret) { Set_PanelParamMotor(); } { e.Cancel = !ret; } } }
+			if (e.TabPageIndex == __TABCTRL_IS_MOTEUR__) { if (FL_NeedValidation) { bool ret; Call(_Action_._NeedValidation_UserChoice_, out ret); if (ret) { Set_PanelParamMotor(); } { e.Cancel = !ret; } } }
 
 
 			// The Driver tab cannot be left until a COM port is selected.
-			if (e.TabPageIndex == 0) { if (!FL_IsCOM_Selected) { Visual(_VisuelAction_._ConfirmWarningView, 7); e.Cancel = true; } }
+			if (e.TabPageIndex == __TABCTRL_IS_DRIVER__) { if (!FL_IsCOM_Selected) { Visual(_VisuelAction_._ConfirmWarningView, _NEEDCOM_); e.Cancel = true; } }
 
 		}
 
@@ -108,12 +108,12 @@ namespace ihm_TELRANEX
 
 			// In limited (factory) mode, current and speed control are refused: the voltage radio
 			// is checked and the panel is not rebuilt here.
-			if (_lemode == 1 | _lemode == 2)
+			if (_lemode == __REGULATION_COURANT__ | _lemode == __REGULATION_VITESSE__)
 			{
 				if (f_ModeIsLimited)
 				{
-					Visual(_VisuelAction_._ConfirmWarningView, 11);
-					rb_CmdeTension.Checked = true; _lemode = 0; return;
+					Visual(_VisuelAction_._ConfirmWarningView, _LIMITED_MODE_);
+					rb_CmdeTension.Checked = true; _lemode = __COMMANDE_EN_TENSION__; return;
 				}
 			}
 			Build_PanelCtrl(_lemode);
@@ -148,7 +148,7 @@ namespace ihm_TELRANEX
 			_ctrl.Ctrl = myMIBL[DaldeTia.MIBL._L.CTRL];
 			// CTRL only holds 0 (voltage), 1 (current) or 2 (speed); any larger value from the
 			// device is reported and replaced by voltage mode.
-			if (_ctrl.Ctrl > 2) { Visual(_VisuelAction_._ConfirmWarningView, 8); _ctrl.Ctrl = 0; }
+			if (_ctrl.Ctrl > __REGULATION_VITESSE__) { Visual(_VisuelAction_._ConfirmWarningView, _MODEFAILED_); _ctrl.Ctrl = __COMMANDE_EN_TENSION__; }
 
 			rb_CmdeTension.Checked = (_ctrl.Ctrl == (int)CtrlMode.Ctrl_U);
 			rb_CmdeCourant.Checked = (_ctrl.Ctrl == (int)CtrlMode.Ctrl_I);
@@ -173,7 +173,7 @@ namespace ihm_TELRANEX
 		void Build_PanelCtrl(int _lemode)
 		{
 			int M_01 = 9, TopPixel = 140;
-			var i_Spacing = __DB_is_FILE__;
+			var i_Spacing = 12;
 			var Spacing = 50;
 			var color = System.Drawing.Color.Khaki;
 			var UPDOWN_XY_01 = new System.Drawing.Point(M_01, TopPixel);
@@ -181,7 +181,7 @@ namespace ihm_TELRANEX
 			var UPDOWN_XY_03 = new System.Drawing.Point(M_01, TopPixel + Spacing + i_Spacing + Spacing + i_Spacing);
 			// The acceleration field goes below the last limit field: after three rows in speed
 			// mode (which has a second limit, O_4), after two rows otherwise.
-			var UPDOWN_XY_04 = new System.Drawing.Point(M_01, (_lemode == 2) ? TopPixel + Spacing + Spacing + Spacing + i_Spacing + i_Spacing + i_Spacing : TopPixel + Spacing + Spacing + i_Spacing + i_Spacing);
+			var UPDOWN_XY_04 = new System.Drawing.Point(M_01, (_lemode == __REGULATION_VITESSE__) ? TopPixel + Spacing + Spacing + Spacing + i_Spacing + i_Spacing + i_Spacing : TopPixel + Spacing + Spacing + i_Spacing + i_Spacing);
 			if ((CtrlMode)(_lemode) == CtrlMode.Ctrl_U)
 			{
 				// In voltage mode the second field limits current; in current and speed modes it
@@ -327,7 +327,7 @@ namespace ihm_TELRANEX
 		{
 			// Radio buttons map to the CtrlMode values 0 (voltage), 1 (current), 2 (speed); speed
 			// is the default when neither of the others is checked.
-			var _ctrlMode = rb_CmdeTension.Checked ? 0 : rb_CmdeCourant.Checked ? 1 : 2;
+			var _ctrlMode = rb_CmdeTension.Checked ? __COMMANDE_EN_TENSION__ : rb_CmdeCourant.Checked ? __REGULATION_COURANT__ : __REGULATION_VITESSE__;
 
 			var resData = new miResData();
 			Call(_Action_._CdeNumInput_DisplaySetting);
@@ -391,7 +391,7 @@ namespace ihm_TELRANEX
 		void Refresh_Apply()
 		{
 			FL_SuiviAutorise = false;
-			Visual(_VisuelAction_._ShowPanelInfo, 2);
+			Visual(_VisuelAction_._ShowPanelInfo, _READTELRANEX_);
 			FL_EchecLecture = false;
 
 			Set(_Action_._ScanCTE, _Action_._NextActionIsScanCFG);
@@ -603,14 +603,14 @@ namespace ihm_TELRANEX
 			}
 			else
 			{
-				Visual(_VisuelAction_._ShowPanelInfo, 4);
+				Visual(_VisuelAction_._ShowPanelInfo, _UPDATETELRANEX_);
 				UpDate_PanelParamMotor();
 				Calcul_Coefficient();
 				myMIBL.Write(DaldeTia.MIBL.GroupeList.CFG);
 				Visual(_VisuelAction_._HidePanelInfo);
 
-				SetMoteurLed(1);
-				SetControlLed(1); // #53 car le premier mode est dispo
+				SetMoteurLed(__LED_VERTE__);
+				SetControlLed(__LED_VERTE__); // #53 car le premier mode est dispo
 
 				my_GestionPID.Rdp_Refresh();
 			}
@@ -638,8 +638,8 @@ namespace ihm_TELRANEX
 				if (Mibl_ItemMotor != itmIndex)
 				{
 
-					SetMoteurLed(3);
-					SetControlLed(2);  // #53, permet d'afficher done pas dispo quand ça j'censure 
+					SetMoteurLed(__LED_ROUGE__);
+					SetControlLed(__LED_JAUNE__);  // #53, permet d'afficher done pas dispo quand ça j'censure 
 					Visual(_VisuelAction_._ToggleColorMoteurName);
 					FL_NeedValidation = true;
 					Debug("fl_needvalidation=true");
@@ -647,8 +647,8 @@ namespace ihm_TELRANEX
 				else
 				{
 
-					SetMoteurLed(1);
-					SetControlLed(1);
+					SetMoteurLed(__LED_VERTE__);
+					SetControlLed(__LED_VERTE__);
 					FL_NeedValidation = false;
 					Debug("fl_needvalidation=false");
 

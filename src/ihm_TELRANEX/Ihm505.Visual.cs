@@ -354,7 +354,7 @@ namespace ihm_TELRANEX
 
       // Validation needed
       if(FL_Isok== false)
-        Visual(_VisuelAction_._YesOrNo, 10);
+        Visual(_VisuelAction_._YesOrNo, _OFFSET_YESorNO_);
 
       if(f_YesOrNo == true)
       {
@@ -413,7 +413,7 @@ namespace ihm_TELRANEX
         // not on every tick.
         if(FL_ComLost == true)
         {
-          Visual(_VisuelAction_._ConfirmWarningView,6);
+          Visual(_VisuelAction_._ConfirmWarningView,_LOSTCOM_);
           FL_SuiviAutorise = false;
         }
 
@@ -432,7 +432,7 @@ namespace ihm_TELRANEX
         if(FL_IsAutoSelectionPossible)
         {
           // select Motor Tab
-          TabCtrl.SelectedIndex = 1;
+          TabCtrl.SelectedIndex = __TABCTRL_IS_MOTEUR__;
           FL_IsAutoSelectionPossible = false;
         }
       }
@@ -485,7 +485,7 @@ namespace ihm_TELRANEX
       switch(whatTodo)
       {
         case _VisuelAction_._SelectDone:
-          SetDriverLed(1);
+          SetDriverLed(__LED_VERTE__);
           bn_Validation_D.Enabled = false;
           FL_ViewNewSCan          = false;
           break;         
@@ -507,12 +507,12 @@ namespace ihm_TELRANEX
         case _VisuelAction_._Scan_PortFound:
           if(ItemSelected == true)
           {
-            SetDriverLed(1);
+            SetDriverLed(__LED_VERTE__);
             bn_Validation_D.Enabled  = true;
           }
           else
           {
-            SetDriverLed(2);
+            SetDriverLed(__LED_JAUNE__);
             bn_Validation_D.Enabled  = false;
           }
           break;          
@@ -559,12 +559,12 @@ namespace ihm_TELRANEX
           }
           break;  
         case _VisuelAction_._DialogPannel_View:
-          lb_ViewHideDlgPanel.Tag  = 4;
+          lb_ViewHideDlgPanel.Tag  = _HIDE_;
           lb_ViewHideDlgPanel.Text = "<<";
           my_DialView.View         = true;
           break;
         case _VisuelAction_._DialogPannel_Hide:
-          lb_ViewHideDlgPanel.Tag  = 3;
+          lb_ViewHideDlgPanel.Tag  = _VIEW_;
           lb_ViewHideDlgPanel.Text = ">>";
           my_DialView.View         = false;
           break;
@@ -628,9 +628,9 @@ namespace ihm_TELRANEX
           // This defaults to the motor panel if the tab index is not 0, 1 or 2.
           switch(TabCtrl.SelectedIndex)
           {
-          case 0: targetPanel = p_infoDriver; targetlabel = lb_infoDriver;break;     
-          case 1: targetPanel = p_infoMoteur; targetlabel = lb_infoMoteur;break;
-          case 2: targetPanel = p_InfoControle; targetlabel = lb_ctrl;break;
+          case __TABCTRL_IS_DRIVER__: targetPanel = p_infoDriver; targetlabel = lb_infoDriver;break;     
+          case __TABCTRL_IS_MOTEUR__: targetPanel = p_infoMoteur; targetlabel = lb_infoMoteur;break;
+          case __TABCTRL_IS_CONTROL__: targetPanel = p_InfoControle; targetlabel = lb_ctrl;break;
           }
 
           targetPanel.Width  = 535;
@@ -648,19 +648,19 @@ namespace ihm_TELRANEX
           string temps       = string.Empty;
           switch (_info)
           {
-            case 1:
+            case _SEARCHDRIVERTELRANEX_:
               temps = "Searching for a MIBL0505 driver"; // "Recherche carte Driver MIBL"
               break;
-            case 2:
+            case _READTELRANEX_:
               temps = "Reading settings";                // "Lecture des données" 
               break;
-            case 3:
+            case _ALEALIGNEUSB_:
               temps = "(??) Check connection";           // "(??) Vérifiez les connections"
               break;
-            case 4:
+            case _UPDATETELRANEX_:
               temps = "MIBL0505 driver update";          //"Mise à jour carte Driver MIBL"
               break; 
-            case 5:
+            case _NEEDVALIDATION_:
               if(CwF == null)
                 CwF = new ConfirmWarningForm("titre");
 
@@ -686,35 +686,35 @@ namespace ihm_TELRANEX
           bool fl_ConfirmWarningView = false;
           switch(_info)
           {
-            case 5:
+            case _NEEDVALIDATION_:
               if(CwF == null)
                 CwF = new ConfirmWarningForm("titre");
 
               fl_ConfirmWarningView      = true;
               CwF.Texte                  = " La Validation des modifications est obligatoire";
               break;
-            case 6:
+            case _LOSTCOM_:
               if(CwF == null)
                 CwF = new ConfirmWarningForm("titre");
 
               fl_ConfirmWarningView = true;
               CwF.Texte                  = "Perte du dialogue avec la carte Driver MIBL Vérifiez les connections puis relancez une recherche Driver";
               break;
-            case 7:
+            case _NEEDCOM_:
               if(CwF == null)
                 CwF = new ConfirmWarningForm("titre");
 
               fl_ConfirmWarningView      = true;
               CwF.Texte                  = "Opération impossible :\r\npas de carte Driver sélectionnée ";
               break;
-            case 8:
+            case _MODEFAILED_:
               if(CwF == null)
                 CwF = new ConfirmWarningForm("titre");
 
               fl_ConfirmWarningView      = true;
               CwF.Texte                  = "\r\n??!! Configuration erronnée  :\r\n" ;
               break;
-            case 9:
+            case _TOOBADREAD_:
               if(CwF == null)
                   CwF = new ConfirmWarningForm("titre");
 
@@ -725,7 +725,7 @@ namespace ihm_TELRANEX
               CwF.YesNo                  = true;
 
               break;
-            case 11:
+            case _LIMITED_MODE_:
               if(CwF == null)
                   CwF = new ConfirmWarningForm("titre");
 
@@ -753,7 +753,7 @@ namespace ihm_TELRANEX
 
           switch (_info)
           {
-            case 10:
+            case _OFFSET_YESorNO_:
               if (CwF == null)
                 CwF = new ConfirmWarningForm("titre");
 
@@ -787,19 +787,19 @@ namespace ihm_TELRANEX
           switch(_info)
           {
             // The direction lamp shows the opposite word: ON writes "off", and OFF writes "on".
-            case 0x6503: // sta_dio
+            case __ONOFF__DIRECTION_CMD: // sta_dio
               l_AfficheurDIR_CMD.Text      = "off";
               l_AfficheurDIR_CMD.BackColor = Color.Bisque;
               break;
-            case 0x6501: // sta_swp
+            case __ONOFF__ENERGY_CMD: // sta_swp
               label14.Text                 = "on";
               label14.BackColor            = Color.LimeGreen;
               break;
-            case 0x6502: // sta_swn
+            case __ONOFF__ENERGY_MOT: // sta_swn
               label16.Text                 = "on";
               label16.BackColor            = Color.LimeGreen;
               break;
-            case 0x6504: // sta_brk
+            case __ONOFF__STOP_IN: // sta_brk
               label32.Text                 = "on";
               label32.BackColor            = Color.LimeGreen;
               break;
@@ -808,19 +808,19 @@ namespace ihm_TELRANEX
           case _VisuelAction_._VisuOFF:
           switch(_info)
           {
-            case 0x6503: // sta_dio
+            case __ONOFF__DIRECTION_CMD: // sta_dio
               l_AfficheurDIR_CMD.Text      = "on";
               l_AfficheurDIR_CMD.BackColor = Color.Aquamarine;
               break;
-            case 0x6501: // sta_swp
+            case __ONOFF__ENERGY_CMD: // sta_swp
               label14.Text                 = "off";
               label14.BackColor            = Color.Red;
               break;
-            case 0x6502: // sta_swn
+            case __ONOFF__ENERGY_MOT: // sta_swn
               label16.Text                 = "off";
               label16.BackColor            = Color.Red;
               break;
-            case 0x6504: // sta_brk
+            case __ONOFF__STOP_IN: // sta_brk
             label32.Text                   = "off";
             label32.BackColor              = Color.Red;
               break;
@@ -917,16 +917,16 @@ namespace ihm_TELRANEX
             }
             break;
           case _VisuelAction_._ParamMoteur_IsMoteur:
-            SetMoteurLed(1);
-            SetControlLed(1);
+            SetMoteurLed(__LED_VERTE__);
+            SetControlLed(__LED_VERTE__);
             break; 
           case _VisuelAction_._ParamMoteur_IsManual:
-            SetMoteurLed(7);
-            SetControlLed(1);
+            SetMoteurLed(__LED_VERTPALE__);
+            SetControlLed(__LED_VERTE__);
             break;        
           case _VisuelAction_._ParamMoteur_IsFactory:
-            SetMoteurLed(2);
-            SetControlLed(2);
+            SetMoteurLed(__LED_JAUNE__);
+            SetControlLed(__LED_JAUNE__);
             break;
 
           case _VisuelAction_._WarningReglageUsine_OFF_:
@@ -1002,12 +1002,12 @@ namespace ihm_TELRANEX
     private string
       Status_DB_Prefix(int Status)
     {
-      // A status of 11 has its own marker. Any status not handled here shows the "[ i ]" prefix.
+      // __DB_is_APPFAILED__ has its own marker. Any status not handled here shows the "[ i ]" prefix.
       if(Status == __DB_is_FILE__)
         return "[ f ] ";
       else if(Status == __DB_is_FILEFAILED__)
         return "[!] ";
-      else if(Status == 11)
+      else if(Status == __DB_is_APPFAILED__)
         return "[i!] ";
       return "[ i ] ";
     }
@@ -1098,7 +1098,7 @@ namespace ihm_TELRANEX
    
       // Mise en place du Data Dialog
       // Mise en place du Data Dialog
-      lb_ViewHideDlgPanel.Tag = 3;
+      lb_ViewHideDlgPanel.Tag = _VIEW_;
       lb_ViewHideDlgPanel.Text = ">>";
 
       // init

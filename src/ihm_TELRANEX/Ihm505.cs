@@ -718,7 +718,7 @@ namespace ihm_TELRANEX
             Status_DB = Create_MotorDB();
             PanelParamMotor_CreateMotorListe();
             TabCtrl.SelectedTab = tb_PageDriver;
-            Visual(_VisuelAction_._ShowPanelInfo, 1);
+            Visual(_VisuelAction_._ShowPanelInfo, _SEARCHDRIVERTELRANEX_);
             // The driver scan starts only after the first visuals and the motor list are ready.
             // The follow-up timer starts last, after the scan has begun.
             DriverSearch_Start();

@@ -357,7 +357,7 @@ namespace ihm_TELRANEX
         /// </summary>
         private void Set_ReglageUsine()
         {
-            Visual(_VisuelAction_._ShowPanelInfo, 2);
+            Visual(_VisuelAction_._ShowPanelInfo, _READTELRANEX_);
             myMIBL.Write_ResetUsine();
             // The read-failure flag is cleared before rescanning so an earlier failure does not
             // block the reload.
