@@ -28,8 +28,8 @@ namespace ihm_TELRANEX {
         public void Define(Rectangle _rectangle,int _rangeOnX=__range_Xaxis_Neg5VtoPos5V__,int _rangeOnY=__range_Yaxis_Moins100toPlus100__) {
             if (_rectangle.IsEmpty) return;
             rectangle = _rectangle;
-            Wref = ((float)rectangle.Width);
-            Href = ((float)rectangle.Height);
+            Wref = rectangle.Width;
+            Href = rectangle.Height;
             Range(_rangeOnX, _rangeOnY);
         }
         /// <summary>

@@ -25,7 +25,6 @@ namespace ihm_TELRANEX
             // The polarity register value is decoded through miResData. Q6 is read as the current
             // sensor code, which ranges over 0..7 since the switch covers those values.
             miResData mrd = new miResData((uint)myMIBL[MIBL._L.HW_POLARITY]);
-            int dummy = mrd["B27"];
             mrd["B27"] = 0;
             int v = mrd["Q6"];
 
@@ -246,19 +245,17 @@ namespace ihm_TELRANEX
         {
             // With no explicit item, the control name must parse as a MIBL._L member to be
             // written. Otherwise the change is dropped without any message.
-            EventMiViewverArgs mmV = (EventMiViewverArgs)e;
+            EventMiViewverArgs mmV = e;
             this.Debug(string.Format("{0} is {1,8:X}", mmV.Name, mmV.Data));
             miResData mrd = new miResData((uint)mmV.Data);
 
-            string tmpString;
             if (!mmV.ItemIsSet)
             {
                 MIBL._L mrP;
                 // ce code c'est souvent du bricolage
                 // long,bool,byte , toujours un travail a faire pour l identifier le plus finement
-                tmpString = mmV.Name;
 
-                if (System.Enum.TryParse(tmpString, out mrP))
+                if (System.Enum.TryParse(mmV.Name, out mrP))
                 {
                     // si pas de transfert avec un tag
                     // on "continue" avec l'appelant ihm_miView
@@ -317,9 +314,7 @@ namespace ihm_TELRANEX
             if (index == -1)
                 return;
 
-            string txt;
-            txt = (string)lb_Select.Items[index];
-            this.Txt_DriverSelected.Text = txt;
+            this.Txt_DriverSelected.Text = (string)lb_Select.Items[index];
 
             Visual(Ihm505._VisuelAction_._ScanSelect);
         }
@@ -581,8 +576,6 @@ namespace ihm_TELRANEX
 
         private void Call(_Action_ _whatToDo, string _Something)
         {
-            _Action_ tmp;
-            tmp = _whatToDo;
             switch (_whatToDo)
             {
                 case _Action_._InitCom:
@@ -606,8 +599,6 @@ namespace ihm_TELRANEX
         private void Call(_Action_ _whatToDo, out bool Result)
         {
             Result = false;
-            _Action_ tmp;
-            tmp = _whatToDo;
             switch (_whatToDo)
             {
                 case _Action_._NeedValidation_UserChoice_:
@@ -1122,9 +1113,6 @@ namespace ihm_TELRANEX
 
         private void AddIdentification(string _text)
         {
-            int max = this.lb_Select.Items.Count;
-            int ih = this.lb_Select.ItemHeight;
-
             // Duplicate identifications are not added twice.
             if (lb_Select.FindStringExact(_text) == -1)
             {
@@ -1191,7 +1179,7 @@ namespace ihm_TELRANEX
                     break;
 
             }
-            MessageBox.Show(_Info.ToString(), tmp);
+            MessageBox.Show(_Info, tmp);
         }
 
 

@@ -161,10 +161,9 @@ namespace ihm_TELRANEX
 			// is set at the end so later calls skip it.
 			if (!f_1stInit_is_done) { DigitalInput.FirstDraw(); EnableCmdNum.FirstDraw(); nAbs_Signed.FirstDraw(); }
 
-			var value = myMIBL[DaldeTia.MIBL._L.cmdNum_VALUE];
 			// cmdNum_VALUE is 0..255 turned into integer percent: 255 gives 100, 128 gives 50.
 			// DIRECTION 0 means the forward sense.
-			CdeNum_VisuAna.Pwm_CdeNum = (value * 100) / 255;
+			CdeNum_VisuAna.Pwm_CdeNum = (myMIBL[DaldeTia.MIBL._L.cmdNum_VALUE] * 100) / 255;
 			CdeNum_VisuAna.Sens_CdeNum = (myMIBL[DaldeTia.MIBL._L.DIRECTION] == 0);
 
 			f_1stInit_is_done = true;
@@ -234,8 +233,7 @@ namespace ihm_TELRANEX
 			// "12.05V".
 			Vmot_value.Text = string.Format("{0:00.00}V", ((fl_VCC * i_R0) / 255.0));
 
-			int i_R26 = myMIBL[DaldeTia.MIBL._L.MOTOR_CURRENT];
-			FiltreMotorCurrent.Value = i_R26;
+			FiltreMotorCurrent.Value = myMIBL[DaldeTia.MIBL._L.MOTOR_CURRENT];
 			// Current is in hundredths of an ampere and goes through FiltreMotorCurrent before
 			// display, so the text shows the filtered value, not the raw reading.
 			Imot_value.Text = string.Format("{0:00.00}A", FiltreMotorCurrent.Value / 100.0);
@@ -247,9 +245,8 @@ namespace ihm_TELRANEX
 
 			Visual((myMIBL[DaldeTia.MIBL._L.DIRECTION_CMD] == 1) ? _VisuelAction_._VisuON : _VisuelAction_._VisuOFF, __ONOFF__DIRECTION_CMD);
 
-			var i_R8 = myMIBL[DaldeTia.MIBL._L.ANA_IN];
 			// ANA_IN is 0..255 shown as a whole percent truncated toward zero: 128 gives " 50%".
-			l_AffANA_IN.Text = string.Format("{0,3}%", (int)(i_R8 * 100.0 / 255.0));
+			l_AffANA_IN.Text = string.Format("{0,3}%", (int)(myMIBL[DaldeTia.MIBL._L.ANA_IN] * 100.0 / 255.0));
 
 			i_R0 = myMIBL[DaldeTia.MIBL._L.MOTOR_SPEED];
 			if (!f_UnitVitesse_rpmORrds)
@@ -273,7 +270,7 @@ namespace ihm_TELRANEX
 			// Position shown in turns: the raw count is divided by 6 and then by NpData, e.g. 120
 			// counts with NpData 2 gives "10.0". NpData 0 is forced to 1 as for speed.
 			if (UnitPosition == 1) { var NpData = myMIBL[DaldeTia.MIBL._L.NP_DATA]; if (NpData == 0) NpData = 1; Position.Text = string.Format("{0:F1}", ((1.0 * i_R31 / 6.0) / NpData)); }
-			if (UnitPosition == 2) { var ResMotorTmp = new miResData(myMIBL[DaldeTia.MIBL._L.STATUS_MOTOR]); var q6b8 = ResMotorTmp["Q6"]; Position.Text = q6b8.ToString(); };
+			if (UnitPosition == 2) { var ResMotorTmp = new miResData(myMIBL[DaldeTia.MIBL._L.STATUS_MOTOR]); Position.Text = ResMotorTmp["Q6"].ToString(); };
 
 
 			DefaultViewver.Set = myMIBL[(DaldeTia.MIBL._L)DefaultViewver.WhoIam];
@@ -304,8 +301,7 @@ namespace ihm_TELRANEX
 			if (FL_Need1stSuivi)
 			{
 				FL_Need1stSuivi = false;
-				var cmdNumLib = myMIBL[DaldeTia.MIBL._L.cmdNum_VALUE];
-				CdeNum_VisuAna.Pwm_CdeNum = (cmdNumLib * 100) / 255;
+				CdeNum_VisuAna.Pwm_CdeNum = (myMIBL[DaldeTia.MIBL._L.cmdNum_VALUE] * 100) / 255;
 				CdeNum_VisuAna.Sens_CdeNum = (myMIBL[DaldeTia.MIBL._L.DIRECTION] == 0);
 			}
 
@@ -427,11 +423,8 @@ namespace ihm_TELRANEX
 			{
 				var resData = new miResData((uint)myMIBL[DaldeTia.MIBL._L.MODE]);
 
-				var currentMODE = resData.R0;
 				// resData is built from MODE, so only the DIGITAL_INPUT field changes before R0 is
 				// written back.
-				var newMODE = resData[15] + 1;
-
 				if (_ONorOFF)
 				{
 					Visual(_VisuelAction_._DigitalInputON);
@@ -546,7 +539,7 @@ namespace ihm_TELRANEX
 				case 73728:
 				case 137216:
 					// These variants give a 0..5 V input: 255 shows "5.00".
-					fl_V_Ana = (float)((V_Ana * 5.0f) / 255.0f);
+					fl_V_Ana = (V_Ana * 5.0f) / 255.0f;
 					return string.Format("{0:F2}", fl_V_Ana);
 
 				case 137472:
@@ -554,14 +547,14 @@ namespace ihm_TELRANEX
 
 					if (R21_b15 == 0)
 					{
-						fl_V_Ana = (float)((V_Ana * 5f) / 255.0f);
+						fl_V_Ana = (V_Ana * 5f) / 255.0f;
 						return string.Format("{0:F2}", fl_V_Ana);
 					}
 					else
 					{
 						// The signed range maps 0..255 onto -5..+5 V: 0 shows "-5.00", 255 shows
 						// "5.00", 128 shows "0.02".
-						fl_V_Ana = (float)((V_Ana * 10f) / 255.0f - 5);
+						fl_V_Ana = (V_Ana * 10f) / 255.0f - 5;
 						return string.Format("{0:F2}", fl_V_Ana);
 					}
 

@@ -55,8 +55,7 @@ namespace ihm_TELRANEX
 					// value is whatever my_Data holds when this line runs, cast from uint to int.
 					string MarkToSend = "R" + Data_1.ToString( "X2");
 					my_Dial.Send( MarkToSend );
-					uint TmpDat = my_Data.Value;
-					return (int)TmpDat;																				
+					return (int)my_Data.Value;																				
 				}
 			if ( WhatToDo == 22026 )
 				{

@@ -100,13 +100,12 @@ namespace ihm_TELRANEX
       // Example: 10 gives 25.5, rounded to 26 (Math.Round on a double uses banker's rounding, so
       // an exact .5 goes to the even neighbour).
       int hyspourcent =
-        (int)System.Math.Round((double)
-                               (_hys_Pour100 * 255.0f / 100.0f));
+        (int)System.Math.Round(_hys_Pour100 * 255.0f / 100.0f);
       
       // Horizontal distance the sloped part covers to climb from the hysteresis step to full
       // scale. Example: hyspourcent 26 and gain 2.0 give (255 - 26) / 2 = 114.5. A gain of 0 makes
       // this infinity rather than throwing, because it is float division.
-      float DeltaX = (float)(255.0f - hyspourcent * 1.0f) / _gain;
+      float DeltaX = (255.0f - hyspourcent * 1.0f) / _gain;
 
       // clear case
       if((_offNeg != 0) && (_offPos != 255))
@@ -867,9 +866,7 @@ namespace ihm_TELRANEX
             break;
 #endregion
           case _VisuelAction_._AnimMODEAPPLY:
-            bool ison = (_info == 1);
-
-            if(ison == true)
+            if(_info == 1)
             {
               cpt_AnimApply ++;
 
@@ -893,9 +890,7 @@ namespace ihm_TELRANEX
             }
             break;           
           case _VisuelAction_._AnimMODELIMITED:
-            bool ison1 = (_info == 1);
-
-            if (ison1 == true)
+            if (_info == 1)
             {
               Cpt_AnimModeLimited++;
 
@@ -1070,9 +1065,7 @@ namespace ihm_TELRANEX
     {
       // The glyph count goes back and forth between 0 and pgb_Maximun. The equality tests rely on
       // the starting value lying in that range; a value outside it would never reach the limit.
-      string TextInStep = new string((char)0xf03d,pgb_Value);
-
-      ll_Scananim.Text = TextInStep;
+      ll_Scananim.Text = new string((char)0xf03d,pgb_Value);
 
       if(pgb_UpDown == true)
       {

@@ -65,11 +65,11 @@ namespace ihm_TELRANEX
                     if (!f_ReglageManuel)
                     {
                         // Transferer les paramètres du motor._ParamMotor dans les HexaUpDown
-                        ud_R.Value = (decimal)_ParamMotor.R_Data;
-                        ud_L.Value = (decimal)_ParamMotor.L_Data;
-                        ud_J.Value = (decimal)_ParamMotor.J_Data;
-                        ud_npP.Value = (decimal)_ParamMotor.Np_Data;
-                        ud_K.Value = (decimal)_ParamMotor.K_Data;
+                        ud_R.Value = _ParamMotor.R_Data;
+                        ud_L.Value = _ParamMotor.L_Data;
+                        ud_J.Value = _ParamMotor.J_Data;
+                        ud_npP.Value = _ParamMotor.Np_Data;
+                        ud_K.Value = _ParamMotor.K_Data;
                     }
 
                     // This runs after the copy above, so the factory-row defaults win over
@@ -85,7 +85,7 @@ namespace ihm_TELRANEX
                     }
 
                     // Recopie et affichage de la valeur de Jc
-                    ud_Jc.Value = (decimal)_ParamMotor.Jc_Data;
+                    ud_Jc.Value = _ParamMotor.Jc_Data;
                     ud_R.Visible = ud_L.Visible = ud_J.Visible = ud_npP.Visible = ud_Jc.Visible = ud_K.Visible = true;
 
                     Visual(_VisuelAction_._Updown_ON);
@@ -234,7 +234,7 @@ namespace ihm_TELRANEX
                     }
 
                     // Recopie et affichage de la valeur de Jc
-                    ud_Jc.Value = (decimal)_ParamMotor.Jc_Data;
+                    ud_Jc.Value = _ParamMotor.Jc_Data;
                     // On rend visible l'affichage du nom du moteur dans la barre supérieure
                     Visual(_VisuelAction_._DisplayMoteur, (string)cb_motor.SelectedItem);
                 }
@@ -494,18 +494,18 @@ namespace ihm_TELRANEX
             {
                 if (_range == __range_Xaxis_Neg5VtoPos5V__)
                 {
-                    mydata = String.Format("{0,5:F2}V", (double)(((double)i * 10 / 255) - 5));
+                    mydata = String.Format("{0,5:F2}V", ((double)i * 10 / 255) - 5);
                     // Code 128 does not fall exactly on mid-scale (128*10/255-5 ≈ 0.02V), so it is
                     // forced to show 0V, or 2.5V in the 0..5V range.
                     if (i == 128)
                     {
-                        mydata = String.Format("{0,5:F2}V", (double)0);
+                        mydata = String.Format("{0,5:F2}V", 0.0);
                     }
                 }
 
                 if (_range == __range_Xaxis_0Vto5V__)
                 {
-                    mydata = String.Format("{0,5:F2}V", (double)((double)i * 5 / 255));
+                    mydata = String.Format("{0,5:F2}V", (double)i * 5 / 255);
                     if (i == 128)
                     {
                         mydata = String.Format("{0,5:F2}V", 2.5);
@@ -713,12 +713,12 @@ namespace ihm_TELRANEX
             {
                 // Code c maps to the pixel Width*c/255 + PcX, so codes 0 and 255 land on the graph
                 // edges.
-                Posit = (float)((Width) * old_pos / 255f) + PcX;
+                Posit = (Width * old_pos / 255f) + PcX;
                 g.DrawLine(penClearOffset, Posit, PcY - 1, Posit, PcY - decal);
             }
             old_pos = _pos;
 
-            Posit = (float)((Width) * _pos / 255f) + PcX;
+            Posit = (Width * _pos / 255f) + PcX;
             g.DrawLine(penOffsetPos, Posit, PcY - 1, Posit, PcY - decal);
 
             // The negative marker is drawn only when the negative offset panel is visible. old_neg
@@ -727,12 +727,12 @@ namespace ihm_TELRANEX
             {
                 if (old_neg != -1)
                 {
-                    Posit = (float)((Width) * old_neg / 255f) + PcX;
+                    Posit = (Width * old_neg / 255f) + PcX;
                     g.DrawLine(penClearOffset, Posit, PcY - 1, Posit, PcY - decal);
                 }
                 old_neg = _neg;
 
-                Posit = (float)((Width) * _neg / 255f) + PcX;
+                Posit = (Width * _neg / 255f) + PcX;
                 g.DrawLine(penOffsetNeg, Posit, PcY - 1, Posit, PcY - decal);
             }
             g.Dispose();
@@ -960,14 +960,14 @@ namespace ihm_TELRANEX
             p_AxeY.Top = 0;
             p_AxeY.Left = 0;
 
-            p_AxeY.Width = (int)__LARGEUR_AxeY__;
+            p_AxeY.Width = __LARGEUR_AxeY__;
 
             p_right.Left = (p_Canevas.Width - p_right.Width);
             p_right.Top = (p_titre.Height + 1);
 
             p_AxeX.Left = 0;
             p_AxeX.Width = (p_Canevas.Width);
-            p_AxeX.Height = (int)__HAUTEUR_AxeX__;
+            p_AxeX.Height = __HAUTEUR_AxeX__;
             p_AxeX.Top = (p_Canevas.Height - p_AxeX.Height);
 
             p_titre.Top = 0;
@@ -1036,7 +1036,7 @@ namespace ihm_TELRANEX
             switch (CuCob15)
             {
                 case 137473: case 139265:
-                    INADC = (double)((double)_data * 10 / 255) - 5;
+                    INADC = (double)_data * 10 / 255 - 5;
                     if (_data == 128)
                     {
                         INADC = 0;
@@ -1044,7 +1044,7 @@ namespace ihm_TELRANEX
                     lineINADC = String.Format("{0,-4:F2}V", INADC);
                     break;
                 default:
-                    INADC = (double)((double)_data * 5 / 255);
+                    INADC = (double)_data * 5 / 255;
                     if (_data == 128)
                     {
                         INADC = 2.5;

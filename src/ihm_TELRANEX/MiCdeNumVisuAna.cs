@@ -193,12 +193,12 @@ namespace ihm_TELRANEX {
                         lbCa = (Label)_ctrl;
                         // The back colours of the lbCa and lbCb labels replace the default
                         // direction colours.
-                        ColorSensA = ((Label)_ctrl).BackColor;
+                        ColorSensA = lbCa.BackColor;
                         _ctrl.Tag = "done";
                     }
                     if (nn.CompareTo("lbCb") == 0) {
                         lbCb = (Label)_ctrl;
-                        ColorSensB = ((Label)_ctrl).BackColor;
+                        ColorSensB = lbCb.BackColor;
                         _ctrl.Tag = "done";
                     }
                     if (nn.CompareTo("lbSA") == 0) {

@@ -121,7 +121,7 @@ namespace ihm_TELRANEX
                 _textureON = new TextureBrush(_image);
                 // Both texture brushes tile the same bitmap, so the knob looks the same in both
                 // states.
-                _textureOFF = new TextureBrush(_resourceON_OFF as Bitmap);
+                _textureOFF = new TextureBrush(_image);
 
             _bON = Brushes.LimeGreen;
             _bOFF = Brushes.DimGray;
@@ -295,16 +295,14 @@ namespace ihm_TELRANEX
             FL_WithoutNofitication = false;
                
 
-            bool _cond;
             Point seg;
 
             seg = _placeholder.PointToClient(Control.MousePosition);
                     // A click toggles only when it lands on the far side of the knob: when on,
                     // right of x = 50 (seuil_on); when off, left of 40 + more. In the ±5 V layout,
                     // more is 55, so the off threshold becomes x = 95.
-                    _cond = (FL_OnOff == true && seg.X > seuil_on) ||
-                            (FL_OnOff == false && seg.X < seuil_off + more);
-                    if (_cond == true)
+                    if ((FL_OnOff == true && seg.X > seuil_on) ||
+                        (FL_OnOff == false && seg.X < seuil_off + more))
                         this.Toggle = !(this.FL_OnOff);
                
         }
