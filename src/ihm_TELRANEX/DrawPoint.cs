@@ -32,8 +32,8 @@ namespace ihm_TELRANEX {
         /// <summary>
         /// Max_Elt must be at least 2, because DrawLines needs two or more points.
         /// </summary>
-        public DrawPoint(DrawGrille _g, Panel _p, Pen _pen, int _maxelt= __MaxPoint__) {
-            grille = _g;
+        public DrawPoint(DrawGrille _grille, Panel _p, Pen _pen, int _maxelt= __MaxPoint__) {
+            grille = _grille;
             Max_Elt = _maxelt;
             Trace_ON = new PointF[Max_Elt];
             Trace_OFF = new PointF[Max_Elt];

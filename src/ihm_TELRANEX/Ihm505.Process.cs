@@ -574,12 +574,12 @@ namespace ihm_TELRANEX
 
 
 
-        private void Call(_Action_ _whatToDo, string _Something)
+        private void Call(_Action_ _whatToDo, string _PortName)
         {
             switch (_whatToDo)
             {
                 case _Action_._InitCom:
-                    ActionFailed = !my_Dial.OpenSucceed(_Something);
+                    ActionFailed = !my_Dial.OpenSucceed(_PortName);
                     break;
             }
         }

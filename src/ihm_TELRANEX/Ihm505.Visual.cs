@@ -936,12 +936,12 @@ namespace ihm_TELRANEX
       Application.DoEvents();
     }
     private void
-      Visual(_VisuelAction_ whatToDo, int _info, bool _cmp_)
+      Visual(_VisuelAction_ whatToDo, int _info, bool _nominal)
     {
       switch(whatToDo)
       {
         case _VisuelAction_._DisplayHSP:
-          if(_cmp_)
+          if(_nominal)
           {
             // The format pair shows the two complementary values of a 3-bit setting: the one shown
             // as reverse is 7 minus the one shown as nominal.

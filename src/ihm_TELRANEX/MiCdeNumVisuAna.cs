@@ -235,8 +235,8 @@ namespace ihm_TELRANEX {
                 timer_cligotement.Interval = 500;
 
                 #region explorate du root
-                foreach (Control _img in _myContainer.Controls) {
-                    nn = GetTag(_img);
+                foreach (Control _ctrl in _myContainer.Controls) {
+                    nn = GetTag(_ctrl);
                 }
                 #endregion explorate du root
             }
