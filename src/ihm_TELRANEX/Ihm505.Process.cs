@@ -1079,8 +1079,8 @@ namespace ihm_TELRANEX
 
                 // ===============================================================
                 case __SCAN_ALLISDONE__:
-                    // If no drive was found, the scan restarts from __SCAN_INITIAL__ indefinitely until a stop
-                    // is requested.
+                    // If no drive was found, the scan restarts from __SCAN_INITIAL__ indefinitely
+                    // until a stop is requested.
                     if (!FL_ViewNewSCan)
                     {
                         ScanState = __SCAN_INITIAL__;
@@ -1193,8 +1193,8 @@ namespace ihm_TELRANEX
         private int Create_MotorDB()
         {
             // The return codes are __DB_is_FILE__ for a file next to the exe, __DB_is_APP__ or
-            // __DB_is_APPFAILED__ for the embedded resource, and __DB_is_FILEFAILED__ for a bad file. A
-            // missing table or column maps to the failure code of the source used.
+            // __DB_is_APPFAILED__ for the embedded resource, and __DB_is_FILEFAILED__ for a bad
+            // file. A missing table or column maps to the failure code of the source used.
             int result = __DB_is_FILE__;
             bool fl_failed = false;
 
