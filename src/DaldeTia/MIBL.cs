@@ -286,9 +286,7 @@ namespace DaldeTia
 
                     if (elt != null)
                     {
-                        int idxt;
-                        idxt = elt.IndexTraitement;
-                        trt = LesTraitements[idxt];
+                        trt = LesTraitements[elt.IndexTraitement];
                         idx = elt.IndexData;
                         miResData data = Data[idx];
 
@@ -365,9 +363,7 @@ namespace DaldeTia
 
                     if (elt != null)
                     {
-                        int idxt;
-                        idxt = elt.IndexTraitement;
-                        trt = LesTraitements[idxt];
+                        trt = LesTraitements[elt.IndexTraitement];
                         idx = elt.IndexData;
                         miResData data = Data[idx];
 
@@ -585,7 +581,7 @@ namespace DaldeTia
             ident = (d.W1 == __WHO_I_AM__);
             if (ident)
             {
-                IndiceMapping_ = (int)d.W0;
+                IndiceMapping_ = d.W0;
             }
             else
             {
@@ -781,9 +777,7 @@ namespace DaldeTia
 
             ret = false;
 
-            FormatList test = (FormatList)format;
-
-            switch (test)
+            switch ((FormatList)format)
             {
                 case FormatList.B00:
                 case FormatList.B01:
@@ -1341,8 +1335,7 @@ namespace DaldeTia
 
         public string Get_DataBitName(int _unindex)
         {
-            string s = ((_L)_unindex).ToString();
-            return (s);
+            return ((_L)_unindex).ToString();
         }
 
 
@@ -1423,8 +1416,7 @@ namespace DaldeTia
 
         public string Get_ItemName(_L _item)
         {
-            string s = ((_L)Get_ItemIndex(_item)).ToString();
-            return (s);
+            return ((_L)Get_ItemIndex(_item)).ToString();
         }
 
         /// <summary>

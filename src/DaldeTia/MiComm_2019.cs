@@ -146,16 +146,16 @@ namespace DaldeTia
         /// </summary>
         private enum ComStatCPT :int
         {
-            CmdeSend=(int)0,
-            CmdeFailed =(int)1,
-            TimeOutFailed = (int)2,
-            BadLngFailed = (int)3,
-            BadChkFailed = (int)4,
-            EmissFailed = (int)5,
-            RecepFull = (int)6,
-            OpenFailed = (int)7,
-            CloseFailed = (int)8,
-            ReadFailed = (int)9,
+            CmdeSend=0,
+            CmdeFailed =1,
+            TimeOutFailed = 2,
+            BadLngFailed = 3,
+            BadChkFailed = 4,
+            EmissFailed = 5,
+            RecepFull = 6,
+            OpenFailed = 7,
+            CloseFailed = 8,
+            ReadFailed = 9,
             last,
         }
 
@@ -439,8 +439,7 @@ namespace DaldeTia
             {
                 string[] names = Enum.GetNames(typeof(ComStatCPT));
 
-                int max_e = names.Length;
-                int[] retour = new int[max_e];
+                int[] retour = new int[names.Length];
 
                 int theEnum;
 

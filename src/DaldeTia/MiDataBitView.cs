@@ -173,8 +173,7 @@ namespace DaldeTia
 			if (!Visible) return;
 			if (WindowState == FormWindowState.Minimized) return;
 			// One element is read per tick, so a full refresh of n rows takes n ticks.
-			int elt_nbre = (int)viewver_[Idx_Scan].WhoIam;
-			theCollect_ptr(4, elt_nbre , ref this.NotUsed_ , ref this.NotUsed__ , ref this.NotUsed___ , ref value_);
+			theCollect_ptr(4, (int)viewver_[Idx_Scan].WhoIam , ref this.NotUsed_ , ref this.NotUsed__ , ref this.NotUsed___ , ref value_);
 			viewver_[Idx_Scan].Set = value_;
 			++Idx_Scan;
 			// Wraps the round robin index back to the first row; nb_elt is never zero here because

@@ -196,9 +196,8 @@ namespace DaldeTia
 
         public void Adapte(string _themodel)
         {
-            Size b = TextRenderer.MeasureText(_themodel, this.tb_Dialogue.Font);
             // Fits the model text in the log font, never narrower than 198 px.
-            this.Width = Math.Max(198, b.Width);
+            this.Width = Math.Max(198, TextRenderer.MeasureText(_themodel, this.tb_Dialogue.Font).Width);
             this.panel1.Width = this.Width;
             this.panel1.Left = 0;
         }

@@ -414,8 +414,7 @@ namespace DaldeTia
         {
             // This maps an 8-bit reading from 0 to 255 linearly onto 0 to 69 V. For example, 254
             // gives 254 * 69 / 255 = 68.73 V.
-            float rt = (((float)adc_ * 69.0f) / 255.0f);
-            return String.Format("{0:F2}v", rt);
+            return String.Format("{0:F2}v", adc_ * 69.0f / 255.0f);
         }
 
         /// <summary>
@@ -426,8 +425,7 @@ namespace DaldeTia
         {
             if (display_)
             {
-                int value_ = AskParent_RegValue(73);
-                this.Data.Set(value_);
+                this.Data.Set(AskParent_RegValue(73));
                 lb_MOT_A.Text = ComputeVMOT(this.Data.O0);
                 if (ImageView == _INVERSE_)
                     lb_MOT_A.TextAlign = ContentAlignment.MiddleLeft;
@@ -489,10 +487,7 @@ namespace DaldeTia
             D_r59.Set(reg59_);
             if (D_r59.IsBit(16)) Info_3.Text = "Motor : Power ON"; else Info_3.Text = "Motor : Power OFF";
 
-            int pos = reg51_;
-            // The inner string is reused as a format string with no arguments. The number it
-            // contains holds no braces, so the text passes through unchanged.
-            info_4.Text = String.Format(String.Format("Pos.={0}", pos), Array.Empty<Object>());
+            info_4.Text = String.Format("Pos.={0}", reg51_);
             Default.Visible = default_;
         }
 
