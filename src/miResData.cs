@@ -58,7 +58,7 @@ public class miResData
 	/// The bytes go out high byte first, so 0x41424344 reads "ABCD". Each byte becomes one char in
 	/// the range 0 to 255.
 	/// </summary>
-	public String _4Char { get { Char[] S = new Char [4]  ; S[3] = (Char)this.O0 ; S[2] = (Char)this.O1 ; S[1] = (Char)this.O2 ; S[0] = (Char)this.O3 ; return new String (S) ; } }
+	public String _4Char { get { Char[] S = new Char [4]  ; S[_O0_] = (Char)this.O0 ; S[_O1_] = (Char)this.O1 ; S[_O2_] = (Char)this.O2 ; S[_O3_] = (Char)this.O3 ; return new String (S) ; } }
 	/// <summary>
 	/// Byte 0 is the day, byte 1 the month and byte 2 the year counted from 2000. For example
 	/// 0x00180C05 gives "05/12/2024".

@@ -985,7 +985,7 @@ namespace DaldeTia
                 {
                     if (e.Adresse.CompareTo(_adresse) == 0)
                     {
-                        if (e.IndexTraitement == 50)
+                        if (e.IndexTraitement == (int)FormatList.R0)
                         {
                             LastFound = e.IndexData;
                             return (LastFound); // want index data
@@ -997,7 +997,7 @@ namespace DaldeTia
                 {
                     if (e.Adresse.CompareTo(_adresse) == 0)
                     {
-                        if (e.IndexTraitement == 50)
+                        if (e.IndexTraitement == (int)FormatList.R0)
                         {
                             LastFound = e.IndexData;
                             return (LastFound); // want index data
@@ -1009,7 +1009,7 @@ namespace DaldeTia
                 {
                     if (e.Adresse.CompareTo(_adresse) == 0)
                     {
-                        if (e.IndexTraitement == 50)
+                        if (e.IndexTraitement == (int)FormatList.R0)
                         {
                             LastFound = e.IndexData;
                             return (LastFound); // want index data
@@ -1021,7 +1021,7 @@ namespace DaldeTia
                 {
                     if (e.Adresse.CompareTo(_adresse) == 0)
                     {
-                        if (e.IndexTraitement == 50)
+                        if (e.IndexTraitement == (int)FormatList.R0)
                         {
                             LastFound = e.IndexData;
                             return (LastFound); // want index data
@@ -1061,7 +1061,7 @@ namespace DaldeTia
                         Element elt = sta_LIST[i];
                         // A non-R0 entry does not advance i, so the loop never ends if a STA entry
                         // that is not R0 is not consumed by a preceding R0 run.
-                        if (elt.IndexTraitement == 50)
+                        if (elt.IndexTraitement == (int)FormatList.R0)
                         {
                             string adr; int eData;
                             adr = elt.Adresse;

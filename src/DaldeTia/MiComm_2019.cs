@@ -252,7 +252,7 @@ namespace DaldeTia
 
             // 246 is the protocol number that goes with KnowProtocol.XON; OpenSucceed assigns the
             // same value for XON.
-            _cea = new CommEventArgs((int)246);
+            _cea = new CommEventArgs(Constante.__MIP505_S1__);
 
 
             // "none" is only a placeholder name; PortName or OpenSucceed must supply a real port
@@ -312,7 +312,7 @@ namespace DaldeTia
                 case MiComm_2019.Driver.MIP505_S1:
                     {
                         _protocol = KnowProtocol.XON;
-                        defaultprotocol = 246;
+                        defaultprotocol = Constante.__MIP505_S1__;
                         break;
                     }
 
@@ -965,7 +965,7 @@ namespace DaldeTia
             if (_protocol == KnowProtocol.XON)
             {
                 PtrFonction_Analyse = new TypeDelegate_Analyse(Analyse_XOFFETENDU );
-                _cea.ProtocoleByMN = 246;
+                _cea.ProtocoleByMN = Constante.__MIP505_S1__;
                 TimeOut = __TIMEOUT__;
                 
 
@@ -974,7 +974,7 @@ namespace DaldeTia
             if (_protocol == KnowProtocol.BOOT)
             {
                 PtrFonction_Analyse = new TypeDelegate_Analyse(Analyse_XOFFXON);
-                _cea.ProtocoleByMN = 246;
+                _cea.ProtocoleByMN = Constante.__MIP505_S1__;
                 TimeOut = __TIMEOUT__;
 
 
@@ -983,21 +983,21 @@ namespace DaldeTia
             if (_protocol == KnowProtocol.MIP)
             {
                 PtrFonction_Analyse = new TypeDelegate_Analyse(Analyse_XOFFETENDU);
-                _cea.ProtocoleByMN = 246;
+                _cea.ProtocoleByMN = Constante.__MIP505_S1__;
                 TimeOut = __TIMEOUT__;
             }
 
             if (_protocol == KnowProtocol.DMAC)
             {
                 PtrFonction_Analyse = new TypeDelegate_Analyse(Analyse_XOFFETENDU);
-                _cea.ProtocoleByMN = 243;
+                _cea.ProtocoleByMN = Constante.__BMAC_or_DMAC__;
                 TimeOut = 50;
             }
 
             if (_protocol == KnowProtocol.BMAC)
             {
                 PtrFonction_Analyse = new TypeDelegate_Analyse(Analyse_XOFFETENDU);
-                _cea.ProtocoleByMN = 243;
+                _cea.ProtocoleByMN = Constante.__BMAC_or_DMAC__;
                 TimeOut = 5000;
             }
 
@@ -2335,9 +2335,7 @@ namespace DaldeTia
                 _byteread = BUFCOM[Idx_Analyse++];
 
                 FIN2 = Idx_Analyse == Idx_BufCom;
-                // The terminator is byte value 10 (line feed), tested through _CPT_TO_MAX_, which
-                // also has the value 10.
-                found = _byteread == _CPT_TO_MAX_;
+                found = _byteread == '\n';
 
 
                 if (!found)

@@ -156,7 +156,7 @@ namespace DaldeTia
                 this.Views[i] = 0;
                 this.Plots[i].X = 0;
                 this.Plots[i].Y = 0;
-                this.Motifs[i] = 0;
+                this.Motifs[i] = __MOTIF_NONE__;
             }
             Motifs[__STOP__] = __MOTIF_CIRCLE__;    // forme Stop
             Motifs[__HALL_1__] = __MOTIF_DOT__;     // forme Hall 1

@@ -13,8 +13,7 @@ namespace DaldeTia.MIBL_Reg_RW
         #region "Constants propres à la classe"
 
         /// <summary>
-        /// Used both as the default register and, in Register_KeyPress, as the lower bound of the
-        /// upper-case hex letters.
+        /// The default register.
         /// </summary>
         internal const int __REF_DEFAULT__ = 0x41;
         
@@ -730,8 +729,7 @@ namespace DaldeTia.MIBL_Reg_RW
 
         /// <summary>
         /// The register spinner is hexadecimal with a maximum of 255, so at most two digits are
-        /// typed. Only 0-9, A-F (65..70, the lower bound being __REF_DEFAULT__) and a-f are
-        /// accepted. Control keys pass.
+        /// typed. Only 0-9, A-F (65..70) and a-f are accepted. Control keys pass.
         /// </summary>
         internal void Register_KeyPress (System.Object sender,System.Windows.Forms.KeyPressEventArgs e)     //Handles ud_registre.KeyPress
         {
@@ -748,7 +746,7 @@ namespace DaldeTia.MIBL_Reg_RW
                 return;
             };
             e.Handled = true;
-            if ( ( c >= 48 && c <= 57 ) || (c >= __REF_DEFAULT__ && c <=70) || ( c >=97  && c <= 102) )
+            if ( ( c >= 48 && c <= 57 ) || (c >= 65 && c <=70) || ( c >=97  && c <= 102) )
             {
                 e.Handled = false;
             }
@@ -771,7 +769,7 @@ namespace DaldeTia.MIBL_Reg_RW
         {
             if (this.f_NeedReinitFormat )
             {
-                BuildVisuel(What [1], __HEXA__, true );
+                BuildVisuel(What [__HEXA__], __HEXA__, true );
                 this.f_NeedReinitFormat = false ;
             }
             // The register is only stored here. The read waits for NewReg_Timer, so spinning
@@ -807,11 +805,11 @@ namespace DaldeTia.MIBL_Reg_RW
                 // The format spinner wraps around instead of stopping. 9 becomes 1 and 0 becomes
                 // 8, so it cycles through HEXA..SHORT and never lands on the null __NONE__ slot.
                 // Setting Value here raises ValueChanged once more, with a value in range.
-                if (ud_Format.Value == 0x09) {
-                    ud_Format.Value = 0x001;
+                if (ud_Format.Value == __SEUIL_HAUT) {
+                    ud_Format.Value = __HEXA__;
                 };
-                if (ud_Format.Value == 0x000) {
-                    ud_Format.Value = 0x008;
+                if (ud_Format.Value == __SEUIL_BAS) {
+                    ud_Format.Value = __SWORD__;
                 };
                 BuildVisuel(What [(int)ud_Format.Value ], (int)ud_Format.Value);
 
