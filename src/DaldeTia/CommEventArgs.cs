@@ -31,7 +31,7 @@ namespace DaldeTia
         public int CptTO; // nb time out (case of ESSENTIAL)
 
         public CommEventArgs() { Init(0); }
-        public CommEventArgs(int _usage) { Init(_usage); }
+        public CommEventArgs(int _whatIsProtocole) { Init(_whatIsProtocole); }
 
 
         /// <summary>
@@ -45,7 +45,6 @@ namespace DaldeTia
             ErrorSystem = false;
             Rep_Brute = string.Empty; Cmde = string.Empty;
             CmdeAppel = string.Empty;
-            // The constructor argument is stored here. MiShell_Usage is not set by it.
             ProtocoleByMN = _whatIsProtocole;
 
             FL_ErrorChk = false;   // checksum error

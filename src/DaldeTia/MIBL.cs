@@ -839,12 +839,12 @@ namespace DaldeTia
         // ==========================================================================
         private void InitStructure()
         {
-            int i;
+            int grp;
             string[] listItem;
             _L item;
             int indexItem, idxData;
             string adresse;
-            int dummy, nbData;
+            int trt, nbData;
             int idxLargeList = 0;
             string fulld = string.Empty;
 
@@ -861,11 +861,11 @@ namespace DaldeTia
                 {
                     item = (_L)Enum.Parse(typeof(_L), _name);
                     fulld = Get_Descripteur(item);
-                    i = Get_Groupe(fulld);
-                    if (i == (int)GroupeList.STA) nbData++;
-                    if (i == (int)GroupeList.CTE) nbData++;
-                    if (i == (int)GroupeList.CFG) nbData++;
-                    if (i == (int)GroupeList.DEF) nbData++;
+                    grp = Get_Groupe(fulld);
+                    if (grp == (int)GroupeList.STA) nbData++;
+                    if (grp == (int)GroupeList.CTE) nbData++;
+                    if (grp == (int)GroupeList.CFG) nbData++;
+                    if (grp == (int)GroupeList.DEF) nbData++;
                 }
             }
 
@@ -884,32 +884,32 @@ namespace DaldeTia
                     item = (_L)Enum.Parse(typeof(_L), _name);
                     fulld = Get_Descripteur(item);
                     indexItem = Get_ItemIndex(item);
-                    i = Get_Groupe(fulld);
-                    dummy = Get_Traitement(fulld);
+                    grp = Get_Groupe(fulld);
+                    trt = Get_Traitement(fulld);
                     adresse = Get_Adresse(fulld);
 
                     // The same order and groups as the counting pass must hold, or idxData would
                     // run past nbData.
-                    switch ((GroupeList)i)
+                    switch ((GroupeList)grp)
                     {
                         case GroupeList.CTE: /// adressage int sur table
-                            cte_LIST.Add(new Element(adresse, dummy, indexItem, idxData++));
+                            cte_LIST.Add(new Element(adresse, trt, indexItem, idxData++));
                             idxLargeList = cte_LIST.Count - 1;
                             break;
                         case GroupeList.CFG:
-                            cfg_LIST.Add(new Element(adresse, dummy, indexItem, idxData++));
+                            cfg_LIST.Add(new Element(adresse, trt, indexItem, idxData++));
                             idxLargeList = cfg_LIST.Count - 1;
                             break;
                         case GroupeList.STA:
-                            sta_LIST.Add(new Element(adresse, dummy, indexItem, idxData++));
+                            sta_LIST.Add(new Element(adresse, trt, indexItem, idxData++));
                             idxLargeList = sta_LIST.Count - 1;
                             break;
                         case GroupeList.BIT:   /// adressage dans le tableau de bits
-                            bit_LIST.Add(new Element(adresse, dummy, indexItem, 0));
+                            bit_LIST.Add(new Element(adresse, trt, indexItem, 0));
                             idxLargeList = bit_LIST.Count - 1;
                             break;
                         case GroupeList.DEF:
-                            def_LIST.Add(new Element(adresse, dummy, indexItem, idxData++));
+                            def_LIST.Add(new Element(adresse, trt, indexItem, idxData++));
                             idxLargeList = def_LIST.Count - 1;
                             break;
                         // IHM, RST and DBG items get a repartiteur entry pointing at list index 0
@@ -919,13 +919,13 @@ namespace DaldeTia
                         case GroupeList.RST:
                         case GroupeList.DBG:
                             idxLargeList = 0;
-                            dummy = 0;
+                            trt = 0;
                             break;
                     }
 
                     // One entry per item in _L order is what lets the accessors index Repartiteur
                     // by item ordinal.
-                    Repartiteur.Add(new Elt_Repartiteur(indexItem, idxLargeList, i));
+                    Repartiteur.Add(new Elt_Repartiteur(indexItem, idxLargeList, grp));
                 }
             }
 
@@ -1048,15 +1048,15 @@ namespace DaldeTia
             {
                 Display_GroupSTA();
 
-                int ted_mx;
-                ted_mx = sta_LIST.Count;
+                int mx;
+                mx = sta_LIST.Count;
 
                 bool b1, b2;
                 b1 = false;
                 int i = 0;
                 while (!b1)
                 {
-                    if (i < ted_mx)
+                    if (i < mx)
                     {
                         Element elt = sta_LIST[i];
                         // A non-R0 entry does not advance i, so the loop never ends if a STA entry
@@ -1070,7 +1070,7 @@ namespace DaldeTia
                             b2 = false; i++;
                             while (!b2)
                             {
-                                if (i < ted_mx)
+                                if (i < mx)
                                 {
                                     elt = sta_LIST[i];
                                     if (elt.Adresse == adr)
@@ -1122,7 +1122,7 @@ namespace DaldeTia
 
             _L item;
             string fulld;
-            int idx, trt;
+            int grp, trt;
             string adresse;
             string cmde = string.Empty;
 
@@ -1132,11 +1132,11 @@ namespace DaldeTia
                 {
                     item = (_L)Enum.Parse(typeof(_L), _name);
                     fulld = Get_Descripteur(item);
-                    idx = Get_Groupe(fulld);
+                    grp = Get_Groupe(fulld);
                     trt = Get_Traitement(fulld);
                     adresse = Get_Adresse(fulld);
 
-                    if (idx != (int)GroupeList.IHM) // result non pris en compte
+                    if (grp != (int)GroupeList.IHM) // result non pris en compte
                     {
                         cmde = AdresseT + __READ_COMMANDE__ + adresse;
                         Send(cmde);
@@ -1160,45 +1160,45 @@ namespace DaldeTia
         public void FullDebug()
         {
             int q = 0;
-            string[] ted = Enum.GetNames(TypItemList);
+            string[] listNames = Enum.GetNames(TypItemList);
 
             _L item;
             string fulld;
-            int idx, trt;
+            int grp, trt;
             string adresse;
 
 
-            int ml;
+            int indexItem;
 
-            foreach (string _name in ted)
+            foreach (string _name in listNames)
             {
                 if (_name.CompareTo("last") != 0)
                 {
                     item = (_L)Enum.Parse(typeof(_L), _name);
                     fulld = Get_Descripteur(item);
 
-                    ml = Get_ItemIndex(item);
+                    indexItem = Get_ItemIndex(item);
 
-                    idx = Get_Groupe(fulld);
+                    grp = Get_Groupe(fulld);
                     trt = Get_Traitement(fulld);
                     adresse = Get_Adresse(fulld);
 
-                    Debug(string.Format("{0,3} {1,-25} [{2,-20}] G={3,2}  T={4,2}", ml, _name, fulld, idx, trt));
+                    Debug(string.Format("{0,3} {1,-25} [{2,-20}] G={3,2}  T={4,2}", indexItem, _name, fulld, grp, trt));
                 }
             }
 
             Debug("les groupes");
-            ted = Enum.GetNames(typeof(GroupeList));
+            listNames = Enum.GetNames(typeof(GroupeList));
             q = 0;
-            foreach (string _name in ted)
+            foreach (string _name in listNames)
             {
                 Debug(string.Format("{0,2}={1}", q++, _name));
             }
 
             Debug("les traitements");
-            ted = Enum.GetNames(typeof(FormatList));
+            listNames = Enum.GetNames(typeof(FormatList));
             q = 0;
-            foreach (string _name in ted)
+            foreach (string _name in listNames)
             {
                 Debug(" " + q++ + " = " + _name);
             }
@@ -1696,10 +1696,10 @@ namespace DaldeTia
             _theResultPtr = _thePtrResult;
 
             // define size of main structure
-            string[] ted = Enum.GetNames(TypItemList);
+            string[] listItem = Enum.GetNames(TypItemList);
             // NbElt counts the names of _L including "last", so IndexMax is the ordinal of "last"
             // and GetLast returns it as the fallback index.
-            NbElt = ted.Length;
+            NbElt = listItem.Length;
             IndexMax = NbElt - 1;
 
             cte_LIST = new List<Element>();

@@ -1426,16 +1426,16 @@ namespace DaldeTia
             bool FIN = false;
             bool FIN2 = false;
 
-            byte var_18 = new byte();
+            byte _byteread = new byte();
 
             FL_AllIsDone = false;
 
             while (!FIN)
             {
 
-                var_18 = BUFCOM[Idx_Analyse++];
+                _byteread = BUFCOM[Idx_Analyse++];
 
-                found = (var_18 == _PROMPT_);
+                found = (_byteread == _PROMPT_);
 
                 if (found) idx_EndRep = Idx_Analyse-1;
 
@@ -1443,12 +1443,12 @@ namespace DaldeTia
 
                 if (!found)
                 {
-                    if (var_18 == _MISTAKE_)
+                    if (_byteread == _MISTAKE_)
                     {
 
                         Cr = Cr | _DEFP9244_MISTAKE;
                     }
-                    else if (var_18 > _MISTAKE_)
+                    else if (_byteread > _MISTAKE_)
                     {
                         Cr = Cr | _DEFP9244_REP; //  0x100;
                         // A value of -1 means no start has been found yet.
@@ -1626,18 +1626,18 @@ namespace DaldeTia
             bool FIN = false;
             bool FIN2 = false;
 
-            byte var_18 = new byte();
+            byte _byteread = new byte();
 
             FL_AllIsDone = false;
 
             while (!FIN)
             {
 
-                var_18 = BUFCOM[Idx_Analyse++];
+                _byteread = BUFCOM[Idx_Analyse++];
 
                 // XON ends the exchange in every state. A reply cut short still completes, with
                 // FL_TrameError set by the state it stopped in.
-                found = var_18 == _XON_;
+                found = _byteread == _XON_;
                 FIN2 = Idx_Analyse == Idx_BufCom;
 
                 // WAIT ACK
@@ -1648,13 +1648,13 @@ namespace DaldeTia
                             XoffState = 0;
                             if (idx_RepBRUT != 0) idx_RepBRUT = 0;
 
-                            if (var_18 == _ACK_)
+                            if (_byteread == _ACK_)
                             {
                                 FL_TrameError = false;
                                 Etat_Reception = __WAITXOFF_;
                                 _DetailCr = 0;
                             }
-                            else if (var_18 == _NACK_)
+                            else if (_byteread == _NACK_)
                             {
                                 FL_TrameError = true;
                                 Etat_Reception = __WAITXOFF_;
@@ -1681,7 +1681,7 @@ namespace DaldeTia
                         }
                     case __WAITXOFF_:
                         {
-                            if (var_18 == _XOFFERR_)
+                            if (_byteread == _XOFFERR_)
                             {
 
                                 FL_TrameError = true;
@@ -1696,10 +1696,10 @@ namespace DaldeTia
                                 _DetailCr = _DetailCr | _DEFXON_XON_for_2nd;
                                 Etat_Reception = __WAITXON_;
                             }
-                            else if ((var_18 & _bit07_) == _bit07_)
+                            else if ((_byteread & _bit07_) == _bit07_)
                             {
 
-                                XoffState = var_18 & 0x007f;
+                                XoffState = _byteread & 0x007f;
                                 Etat_Reception = __WAITXON_;
                             }
                             else
@@ -1715,7 +1715,7 @@ namespace DaldeTia
                         {
                             // STX restarts the reply buffer and stores STX as its first character,
                             // so the reply text handed on always begins with STX.
-                            if (var_18 == _STX_) 
+                            if (_byteread == _STX_) 
                             {
                                 if (idx_RepBRUT != 0)
                                 {
@@ -1737,7 +1737,7 @@ namespace DaldeTia
 
                         if (!found)
                         {
-                            Reception_BRUT[idx_RepBRUT++] = (char)var_18;
+                            Reception_BRUT[idx_RepBRUT++] = (char)_byteread;
 
 
                             // At 230 stored characters the index is held at 229. Later bytes then
@@ -1801,23 +1801,23 @@ namespace DaldeTia
             bool FIN = false;
             bool FIN2 = false;
 
-            byte var_18 = new byte();
+            byte _byteread = new byte();
 
             FL_AllIsDone = false;
 
             while (!FIN)
             {
 
-                var_18 = BUFCOM[Idx_Analyse++];
+                _byteread = BUFCOM[Idx_Analyse++];
 
-                if (var_18 == 0)
+                if (_byteread == 0)
                 {
                     found = false;
 
                 }
                 // A frame ends on XON or on XONERREUR. The assignment just above does not change
                 // this result.
-                found = var_18 == _XON_ | var_18 == _XONERREUR_;
+                found = _byteread == _XON_ | _byteread == _XONERREUR_;
 
                 FIN2 = Idx_Analyse == Idx_BufCom;
 
@@ -1828,13 +1828,13 @@ namespace DaldeTia
                         {
                             if (idx_RepBRUT != 0) idx_RepBRUT = 0;
 
-                            if (var_18 == _ACK_)
+                            if (_byteread == _ACK_)
                             {
                                 FL_TrameError = false;
                                 Etat_Reception = __WAITXOFF_;
                                 _DetailCr = 0;
                             }
-                            else if (var_18 == _NACK_)
+                            else if (_byteread == _NACK_)
                             {
                                 FL_TrameError = true;
                                 Etat_Reception = __WAITXOFF_;
@@ -1858,7 +1858,7 @@ namespace DaldeTia
                         }
                     case __WAITXOFF_:
                         {
-                            if (var_18 == _XOFF_)		//XOFF reçu	//'#saute le xoff‚ventuel (MAC23,MAC34 ,
+                            if (_byteread == _XOFF_)		//XOFF reçu	//'#saute le xoff‚ventuel (MAC23,MAC34 ,
                             {
                                 Etat_Reception = __WAITXON_;
 
@@ -1880,7 +1880,7 @@ namespace DaldeTia
                         }
                     case __WAITXON_:
                         {
-                            if (var_18 == _STX_)							//STX reçu
+                            if (_byteread == _STX_)							//STX reçu
                             {
                                 if (idx_RepBRUT != 0)
                                 {
@@ -1901,7 +1901,7 @@ namespace DaldeTia
 
                         if (!found)
                         {
-                            Reception_BRUT[idx_RepBRUT++] = (char)var_18;
+                            Reception_BRUT[idx_RepBRUT++] = (char)_byteread;
 
 
                             if (idx_RepBRUT == 230) idx_RepBRUT--;
@@ -1930,7 +1930,7 @@ namespace DaldeTia
                 {
                     // Ending on XONERREUR makes the exchange an error even when the ACK and the
                     // data were correct.
-                    if (var_18 == _XONERREUR_)
+                    if (_byteread == _XONERREUR_)
                     {
                         FL_TrameError = true;
                     }
@@ -2049,16 +2049,16 @@ namespace DaldeTia
             bool FIN = false;
             bool FIN2 = false;
 
-            byte var_18 = new byte();
+            byte _byteread = new byte();
 
             FL_AllIsDone = false;
 
             while (!FIN)
             {
 
-                var_18 = BUFCOM[Idx_Analyse++];
+                _byteread = BUFCOM[Idx_Analyse++];
 
-                found = var_18 == _XON_;
+                found = _byteread == _XON_;
                 FIN2 = Idx_Analyse == Idx_BufCom;
 
                 // WAIT ACK
@@ -2067,13 +2067,13 @@ namespace DaldeTia
                     case __WAITACK_:
 
                         {
-                            if (var_18 == _ACK_)
+                            if (_byteread == _ACK_)
                             {
                                 FL_TrameError = false;
                                 Etat_Reception = __WAITXOFF_;
                                 _DetailCr = 0;
                             }
-                            else if (var_18 == _NACK_)
+                            else if (_byteread == _NACK_)
                             {
                                 FL_TrameError = true;
                                 Etat_Reception = __WAITXOFF_;
@@ -2098,7 +2098,7 @@ namespace DaldeTia
                         }
                     case __WAITXOFF_:
                         {
-                            if (var_18 == _XOFF_)		//XOFF reçu	//'#saute le xoff‚ventuel (MAC23,MAC34 ,
+                            if (_byteread == _XOFF_)		//XOFF reçu	//'#saute le xoff‚ventuel (MAC23,MAC34 ,
                             {
                                 Etat_Reception = __WAITXON_;
 
@@ -2121,7 +2121,7 @@ namespace DaldeTia
                         }
                     case __WAITXON_:
                         {
-                            if (var_18 == _STX_)							//STX reçu
+                            if (_byteread == _STX_)							//STX reçu
                             {
                                 if (idx_RepBRUT != 0)
                                 {
@@ -2143,7 +2143,7 @@ namespace DaldeTia
 
                         if (!found)
                         {
-                            Reception_BRUT[idx_RepBRUT++] = (char)var_18;
+                            Reception_BRUT[idx_RepBRUT++] = (char)_byteread;
 
                             // The index is held at Length-2 so that the closing '\0' at
                             // idx_RepBRUT always fits inside the array.
@@ -2201,16 +2201,16 @@ namespace DaldeTia
             bool FIN = false;
             bool FIN2 = false;
 
-            byte var_18 = new byte();
+            byte _byteread = new byte();
 
             FL_AllIsDone = false;
 
             while (!FIN)
             {
 
-                var_18 = BUFCOM[Idx_Analyse++];
+                _byteread = BUFCOM[Idx_Analyse++];
 
-                found = var_18 == _ETX_;
+                found = _byteread == _ETX_;
                 FIN2 = Idx_Analyse == Idx_BufCom;
 
                 // WAIT ACK
@@ -2219,7 +2219,7 @@ namespace DaldeTia
                     case __WAITACK_:
 
                         {
-                            if (var_18 == _ACK_) 
+                            if (_byteread == _ACK_) 
                             {
                                 FL_TrameError = false;
                                 _DetailCr = 0;
@@ -2240,7 +2240,7 @@ namespace DaldeTia
                                 _DetailCr = _DEFXON_OTHER_for_acq;
                                 // Detail code: NAK is reported as 0x01, and any other unexpected
                                 // first byte as 0x02.
-                                if (var_18 == _NACK_) _DetailCr = _DEFXON_NAK_for_acq;
+                                if (_byteread == _NACK_) _DetailCr = _DEFXON_NAK_for_acq;
                             }
 
                             break;
@@ -2248,7 +2248,7 @@ namespace DaldeTia
                    
 
                     case __WAITSTX_:							//STX reçu
-                            if (var_18 == _STX_)
+                            if (_byteread == _STX_)
                             {
                                 if (idx_RepBRUT != 0)
                                 {
@@ -2271,7 +2271,7 @@ namespace DaldeTia
 
                         if (!found)
                         {
-                            Reception_BRUT[idx_RepBRUT++] = (char)var_18;
+                            Reception_BRUT[idx_RepBRUT++] = (char)_byteread;
 
                             if (idx_RepBRUT >= Reception_BRUT.Length - 1) idx_RepBRUT = Reception_BRUT.Length - 2;
                         }

@@ -281,16 +281,15 @@ namespace DaldeTia
         }
 
         /// <summary>
-        /// This uses a local miResData, which hides the Data field. The field is left untouched for
-        /// Display_MOT.
+        /// This uses its own miResData, so the Data field is left untouched for Display_MOT.
         /// </summary>
         void Display_INOUT(int reg_value)
         {
-            miResData Data = new miResData();
-            Data.Set(reg_value);
+            miResData D_r41 = new miResData();
+            D_r41.Set(reg_value);
 
             // lb_STOP
-            if (Data[20] == 0)
+            if (D_r41[20] == 0)
             {
                 lb_STOP.Text = "active 0V";
                 Views[__STOP__] = __DISPLAY_ON__;
@@ -317,7 +316,7 @@ namespace DaldeTia
                 lb_INANA.TextAlign = ContentAlignment.MiddleRight;
 
             // lb_INENERGIE
-            if (Data[16] == 0)
+            if (D_r41[16] == 0)
             {
                 lb_INENERGIE.Text = "active";
                 Views[__ENOFF_in_MOINS__] = __DISPLAY_ON__;
@@ -339,7 +338,7 @@ namespace DaldeTia
             }
 
             // lb_INDIR
-            if (Data[8] == 0)
+            if (D_r41[8] == 0)
             {
                 lb_INDIR.Text = "active";
                 Views[__DIR_in_MOINS__] = __DISPLAY_ON__;
@@ -361,7 +360,7 @@ namespace DaldeTia
             }
 
             // lb_OUTSPD
-            if (Data[24] == 0)
+            if (D_r41[24] == 0)
             {
                 lb_OUTSPD.Text = "active";
                 Views[__SPD_out_MOINS__] = __DISPLAY_ON__;
@@ -383,7 +382,7 @@ namespace DaldeTia
             }
 
             // lb_OUT_DEF
-            if (Data[28] == 0)
+            if (D_r41[28] == 0)
             {
                 lb_OUT_DEF.Text = "inactive";
                 Views[__DEF_out_MOINS__] = __DISPLAY_OFF__;
@@ -405,9 +404,9 @@ namespace DaldeTia
             }
 
             // capteur HALL
-            if (Data[24] == 1) Views[__HALL_1__] = __DISPLAY_ON__; else Views[__HALL_1__] = __DISPLAY_OFF__;
-            if (Data[25] == 1) Views[__HALL_2__] = __DISPLAY_ON__; else Views[__HALL_2__] = __DISPLAY_OFF__;
-            if (Data[26] == 1) Views[__HALL_3__] = __DISPLAY_ON__; else Views[__HALL_3__] = __DISPLAY_OFF__;
+            if (D_r41[24] == 1) Views[__HALL_1__] = __DISPLAY_ON__; else Views[__HALL_1__] = __DISPLAY_OFF__;
+            if (D_r41[25] == 1) Views[__HALL_2__] = __DISPLAY_ON__; else Views[__HALL_2__] = __DISPLAY_OFF__;
+            if (D_r41[26] == 1) Views[__HALL_3__] = __DISPLAY_ON__; else Views[__HALL_3__] = __DISPLAY_OFF__;
         }
 
         String ComputeVMOT(int adc_)

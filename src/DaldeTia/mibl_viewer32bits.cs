@@ -180,11 +180,11 @@ namespace DaldeTia
 
 		internal void ShowTip(int _bit, int _x, int _y)
 		{
-			string zzz = string.Format("bit{0,2} is {1}", _bit, (BitValue[_bit] ? "ON " : "OFF"));
+			string texte = string.Format("bit{0,2} is {1}", _bit, (BitValue[_bit] ? "ON " : "OFF"));
 			int Rx = _x / 20 * 20;
 			int Ry = -40;
 			tooltip_.ToolTipTitle = "0x" + dataToView_.ToString("X8");
-			tooltip_.Show(zzz, corps_, Rx, Ry);
+			tooltip_.Show(texte, corps_, Rx, Ry);
 		}
 		internal void HideTip()
 		{

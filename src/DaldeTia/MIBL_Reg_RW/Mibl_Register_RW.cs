@@ -846,11 +846,11 @@ namespace DaldeTia.MIBL_Reg_RW
                 Output("defaut design : il manque un tag sur " +  Tmp.ToString());
                 return;
             }
-            int a;
-            int.TryParse (TagCode.ToString () , out a);
-            if (a > 0)
+            int Code;
+            int.TryParse (TagCode.ToString () , out Code);
+            if (Code > 0)
             {
-                e.Handled =  KeyIsPressed(Tmp, a, e);
+                e.Handled =  KeyIsPressed(Tmp, Code, e);
             }
         }
 
@@ -1500,24 +1500,24 @@ namespace DaldeTia.MIBL_Reg_RW
                                 SignalError(Who, true);
                                 break;
                             };
-                            int tri_value;
-                            Boolean success_2;
+                            int hex_value;
+                            Boolean success;
                             // The hex text is parsed as a signed int, so "FFFFFFFF" parses to -1
                             // and "X8" writes it back as "FFFFFFFF". Text that is empty or longer
                             // than 8 digits fails and raises the error.
-                            success_2 = int.TryParse (Input_Text,System.Globalization.NumberStyles.HexNumber, null , out tri_value);
+                            success = int.TryParse (Input_Text,System.Globalization.NumberStyles.HexNumber, null , out hex_value);
 
-                            if (success_2)
+                            if (success)
                             {
                                 if (Input_Text.Length != 0x8)
                                 {
                                     // A valid but short entry is padded back to 8 digits, e.g.
                                     // "1F" becomes "0000001F". This assignment raises TextChanged
                                     // again, but the second pass has length 8 and stops here.
-                                    tb_Hex.Text = tri_value.ToString("X8");
+                                    tb_Hex.Text = hex_value.ToString("X8");
                                 };
                             };
-                            SignalError(Who, success_2);
+                            SignalError(Who, success);
                             break;
                         }
 
@@ -1606,22 +1606,22 @@ namespace DaldeTia.MIBL_Reg_RW
             // 920 px (0x398), and the bit strip is centred vertically on the spinner.
             if (Format != __BIT__ )
             {
-                int a = 0x13;
-                int b = ud_Format.Left +ud_Format.Width + 0x02;
-                if (Tbl_Panel[Format].Left != b) Tbl_Panel[Format].Left = b;
-                if (Tbl_Panel[Format].Top != a) Tbl_Panel[Format].Top = a;
+                int top = 0x13;
+                int left = ud_Format.Left +ud_Format.Width + 0x02;
+                if (Tbl_Panel[Format].Left != left) Tbl_Panel[Format].Left = left;
+                if (Tbl_Panel[Format].Top != top) Tbl_Panel[Format].Top = top;
                 // The auto-scan box follows the value panel vertically so the two stay lined up in
                 // both layouts.
-                this.ck_AutoScan.Top = a + 0x0A;
+                this.ck_AutoScan.Top = top + 0x0A;
                 this.p_origine.Width = 0x2FE;
             }
             else
             {
-                int a = this.ud_Format.Top + this.ud_Format.Height / 2 - 0x0F ;
-                int b = ud_Format.Left + ud_Format.Width ;
-                if ( Tbl_Panel[Format].Left != b) Tbl_Panel[Format].Left = b;
-                if (Tbl_Panel[Format].Top != a) Tbl_Panel[Format].Top = a;
-                this.ck_AutoScan.Top = a -0x0F - 0x05 ;
+                int top = this.ud_Format.Top + this.ud_Format.Height / 2 - 0x0F ;
+                int left = ud_Format.Left + ud_Format.Width ;
+                if ( Tbl_Panel[Format].Left != left) Tbl_Panel[Format].Left = left;
+                if (Tbl_Panel[Format].Top != top) Tbl_Panel[Format].Top = top;
+                this.ck_AutoScan.Top = top -0x0F - 0x05 ;
                 this.p_origine.Width = 0x398;
             }
             Tbl_Panel[Format].Visible = true;
