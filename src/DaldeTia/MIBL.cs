@@ -100,6 +100,10 @@ namespace DaldeTia
         public delegate bool PtrDialSend(string _theCommand);
         public delegate bool PtrResult(ref string _retour);
 
+        /// <summary>
+        /// The delegates stored below are invoked without a null check, so the constructor must
+        /// receive non-null send, result and debug functions or the first Send or Debug throws.
+        /// </summary>
         // externe access to Dial Functions
         private PtrDialSend _theSendPtr;
         // externe acces to Dial Result
@@ -1473,10 +1477,6 @@ namespace DaldeTia
         // externalisation des definitions pour testeur divers sans ce prendre la tete
         private Type TypItemList = typeof(_L);
         private Type TypFormatList = typeof(MIBL.FormatList);
-        /// <summary>
-        /// The delegates stored below are invoked without a null check, so the constructor must
-        /// receive non-null send, result and debug functions or the first Send or Debug throws.
-        /// </summary>
         private Type TypGroupeList = typeof(MIBL.GroupeList);
 
         private int IndexMax = 0;
@@ -1711,7 +1711,7 @@ namespace DaldeTia
 
 
             // Count and Step of this object are updated by ScanBrut; OnScanNotification is never
-            // raised from the shown code.
+            // raised in this class.
             _scanNotificationdata = new ScanNotificationEventArgs(0, 0);
 
 

@@ -183,8 +183,8 @@ namespace DaldeTia
              acces_.Size             = new System.Drawing.Size(21, 23);
              acces_.Text             = __TXTOPEN__.ToString();  
              acces_.TextAlign        = ContentAlignment.MiddleLeft;
-             // Docking right keeps the open/close label at the panel's right edge. Line 198 also
-             // sets its Left explicitly.
+             // Docking right keeps the open/close label at the panel's right edge. Its Left is also
+             // set explicitly below.
              acces_.Dock             = DockStyle.Right;
              acces_.Click           += new EventHandler(Acces_Click);
              titre_                  = new Label();
