@@ -97,8 +97,6 @@ namespace ihm_TELRANEX
 
         #region vars for the preview panel
         DrawGrille Grille;
-
-        const int MinCbxHeight = 21;
         #endregion
 
         #region graphe in out with buffer
